@@ -3,11 +3,7 @@ using System.Data;
 using Microsoft.VisualBasic;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using GPBXDAL;
 using System.Data.Common;
-using PopupCalculator;
-using NoProgress;
-using GlassButton;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace TelraLio.CheckTransactions
