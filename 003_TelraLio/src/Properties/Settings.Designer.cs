@@ -25,5 +25,18 @@ namespace TelraLio.Properties {
                 return ((string)(this["TelraLio_il_co_telralio_www_clsTelraLioWS"]));
             }
         }
+        
+        /// <summary>
+        /// Address of the cheque-guarantee web service (clsICheckWS). The config file sets it.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.telralio.example/check/clsICheckWS.asmx")]
+        public string TelraLio_ICheckWS_clsICheckWS {
+            get {
+                return ((string)(this["TelraLio_ICheckWS_clsICheckWS"]));
+            }
+        }
     }
 }
