@@ -1168,7 +1168,7 @@ namespace TelraLio
         private void chkRunJ5_CheckedChanged(object sender, EventArgs e)
         {
             // In J5 mode the checkbox change needs no confirmation.
-            if (clsCommonLib.IsJ5Mode())
+            if (clsCommonLib.IsJ5Mode() || m_NoGUI)
             {
                 return;
             }

@@ -7,6 +7,90 @@ namespace TelraLio
 {
 	public partial class FrmMain : System.Windows.Forms.Form
 	{
+        #region Fields and Constructors
+
+        private clsDBLayer m_DBLayer;
+        private CreditSettings m_CreditSettings;
+        private string m_CryptKey = "";
+        private int m_sid;
+        private string m_TerminalNumber = "";
+        private string m_TerminalPassword = "";
+        private bool m_NoGUI;                   // an instance that other programs drive: no window, no message boxes
+        private bool m_ProducePrints;           // no-GUI deals print their receipt only when asked (ProducePrints)
+        private bool m_GenerateTransFile;
+        private bool m_SaveSuccessfull;
+        private bool m_SoftwareInvoked;
+        private bool m_SuppressLeaveEvent;
+        private int m_TransModeLock;
+        private bool isInTImer;
+        private volatile bool AsyncState;
+
+        // The last clearing call, kept for the callers that read it after the form was cleared
+        private int m_LastShvaRes = -1;
+        private string m_LastIntOt = "";
+        private string m_LastCardName = "";
+        private string m_LastCardNum = "";
+        private string m_LastShvaMsg = "";
+        private string m_LastTransSum = "";
+
+        public FrmMain() : this(false)
+        {
+        }
+
+        /// <summary>
+        /// noGui = true makes the instance GarveNia, RenneVex and billing drive through the public calls:
+        /// it is never shown, so it skips the window's start-up and shows no dialogs.
+        /// </summary>
+        public FrmMain(bool noGui)
+        {
+            InitializeComponent();
+
+            m_NoGUI = noGui;
+            m_CreditSettings = new CreditSettings();
+            m_DBLayer = new clsDBLayer(m_CreditSettings.m_ShvaPath);
+            m_CryptKey = clsCommonLib.GetCryptKey();
+            m_sid = clsCommonLib.GetSID();
+            LoadTerminalDetails();
+
+            // The combos must be filled before ClearAllData selects their first items
+            PopulateYearsCombo();
+            PopulateActionTypes();
+            PopulateCurrencyTypes();
+            ClearAllData(true);
+
+            if (!m_NoGUI)
+            {
+                SetAppWidth();
+                DeletePrintFiles();
+                if (m_CreditSettings.isPinPad())
+                {
+                    PopulatePinPadMode();
+                }
+            }
+        }
+
+        // Terminal number and password for the web-service clearing (CreditSettings columns 8 and 9)
+        private void LoadTerminalDetails()
+        {
+            try
+            {
+                DataSet ds = m_DBLayer.GetCreditSettings();
+                if (ds == null || ds.Tables["CreditSettings"].Rows.Count == 0)
+                {
+                    return;
+                }
+                m_TerminalNumber = ds.Tables["CreditSettings"].Rows[0].ItemArray[8].ToString();
+                string pass = ds.Tables["CreditSettings"].Rows[0].ItemArray[9].ToString();
+                m_TerminalPassword = (pass.Length > 0) ? EncryptDecrypt.EncDec.Decrypt(pass, m_CryptKey) : "";
+            }
+            catch (Exception e)
+            {
+                m_DBLayer.LogErr(e, "From LoadTerminalDetails()");
+            }
+        }
+
+        #endregion
+
 		//Methods
         #region Private Methods
 
@@ -179,6 +263,54 @@ namespace TelraLio
             lblStars.Enabled = false; 
             txtStars.Enabled = false; 
 
+        }
+
+        // A software-invoked form locked to a deal type (m_TransModeLock != 0) keeps the action type fixed
+        private void SetActionTypeMode()
+        {
+            if (m_TransModeLock != 0)
+            {
+                ActionType.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// The reverse of cmdGoManual_Click: the card is read at the pinpad, so the card fields are hidden
+        /// and the deal fields move up. The track box holds the pinpad number so that RunShvaProcess sends
+        /// no typed expiry; card number and expiry come back in the reply.
+        /// </summary>
+        private void PopulatePinPadMode()
+        {
+            chkRunJ5.Top = 98;
+            chkRunJ5.Left = 240;
+            txtTransactionSum.Top = 42;
+            TransSumCalc.Top = 42;
+            txtCustPhone.Top = 70;
+            label7.Top = 44;
+            label20.Top = 72;
+            txtConfirmationCode.Top = 126;
+            label15.Top = 126;
+            label12.Top = 128;
+            txtCardNumber.Visible = false;
+            vldMonth.Visible = false;
+            vldYear.Visible = false;
+            txtID.Visible = false;
+            txtCVV.Visible = false;
+            chkNotPresent.Visible = false;
+            label1.Visible = false;
+            label2.Visible = false;
+            label3.Visible = false;
+            label4.Visible = false;
+            cmdGoManual.Visible = true;
+
+            // No card check runs before a pinpad deal: the credit types of card type 1 are offered
+            LoadCardTypeDetails("1");
+            imgCard.Visible = false;
+            lblCardName.Visible = false;
+            SetDetailsPanelEnableState(true);
+            SetActionTypeMode();
+            txtCardTrack.Text = m_CreditSettings.m_PINPAD;
+            ShowStatusMsg("נא להקליד סכום עסקה ולבצע את העסקה מול מכשיר הסליקה");
         }
 
         #endregion
@@ -412,7 +544,7 @@ namespace TelraLio
                 if (chkRunJ5.Checked)
                 {
                     J = 5;
-                    MessageBox.Show("בחרתם לבצע עסקה ללא חיוב!\nאנא שמרו את הספח עם מספר האישור על מנת לחייב את העסקה בפועל במידת הצורך.", "עסקה ללא חיוב", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    if (!m_NoGUI) MessageBox.Show("בחרתם לבצע עסקה ללא חיוב!\nאנא שמרו את הספח עם מספר האישור על מנת לחייב את העסקה בפועל במידת הצורך.", "עסקה ללא חיוב", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else
                 {
@@ -499,6 +631,7 @@ namespace TelraLio
                 }
 
                 ShowWaitImg(false);
+                SetLastShvaResult(shvaRes, strRes, strO, strT, shvaResMsg);
 
                 if (shvaRes == 0)
                 {
@@ -543,7 +676,7 @@ namespace TelraLio
             {
                 m_DBLayer.LogErr(e, "From RunShvaProcess()");
                 ShowStatusMsg("חלה שגיאה במנגנון חיוב האשראי!\nנא ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה");
-                MessageBox.Show("חלה שגיאה קריטית בעבודה מול חברת שבא\nאנא פנו למוקד התמיכה להמשך טיפול", "שגיאה", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                if (!m_NoGUI) MessageBox.Show("חלה שגיאה קריטית בעבודה מול חברת שבא\nאנא פנו למוקד התמיכה להמשך טיפול", "שגיאה", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
@@ -610,14 +743,16 @@ namespace TelraLio
                                 ((ComboBoxItem)ActionType.SelectedItem).GetData(), ((ComboBoxItem)currencyType.SelectedItem).GetData(), ((ComboBoxItem)creditType.SelectedItem).GetData(),
                                 txtPayments.Text, txtFirstPayment.Text, txtOtherPayments.Text, txtStars.Text, txtClubNumber.Text, IntOt.Substring(70, 7), IntOt.Substring(59, 1), IntOt.Substring(24, 1), IntOt.Substring(23, 1));
                         }
-                        PrintSavedTransaction(false);
-                        ClearAllData(false);
+                        if (!m_NoGUI || m_ProducePrints)
+                            PrintSavedTransaction(false);
+                        // A software-invoked form closes right after this: no swipe dialog or pinpad layout first
+                        ClearAllData(m_SoftwareInvoked);
 
                     }
                     catch (Exception e)
                     {
                         m_DBLayer.LogErr(e, "From SaveTransaction-Print()");
-                        MessageBox.Show("חלה שגיאה בהדפסת אישור העסקה\nאך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        if (!m_NoGUI) MessageBox.Show("חלה שגיאה בהדפסת אישור העסקה\nאך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         ShowStatusMsg("חלה שגיאה בשמירת עסקת אשראי לבסיס הנתונים,אך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה");
                         ShowStatusMsg("חלה שגיאה בהדפסת אישור העסקה,אך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה");
                         ClearAllData(false);
@@ -627,7 +762,7 @@ namespace TelraLio
                 }
                 else
                 {
-                    MessageBox.Show("חלה שגיאה בשמירת עסקת אשראי לבסיס הנתונים\nאך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    if (!m_NoGUI) MessageBox.Show("חלה שגיאה בשמירת עסקת אשראי לבסיס הנתונים\nאך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     ShowStatusMsg("חלה שגיאה בשמירת עסקת אשראי לבסיס הנתונים,אך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה");
                     ClearAllData(false);
                 }
@@ -639,7 +774,7 @@ namespace TelraLio
             catch (Exception e)
             {
                 m_DBLayer.LogErr(e, "From SaveTransaction()");
-                MessageBox.Show("חלה שגיאה בשמירת עסקת אשראי לבסיס הנתונים\nאך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                if (!m_NoGUI) MessageBox.Show("חלה שגיאה בשמירת עסקת אשראי לבסיס הנתונים\nאך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 ShowStatusMsg("חלה שגיאה בשמירת עסקת אשראי לבסיס הנתונים,אך הלקוח חוייב בחברת האשראי\nנא לא לבצע שוב את החיוב על מנת למנוע חיוב כפול\nכמו כן יש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה");
                 ClearAllData(false);
             }
@@ -679,7 +814,7 @@ namespace TelraLio
             catch (Exception e)
             {
                 m_DBLayer.LogErr(e, "From PrintSavedTransaction-Print()");
-                MessageBox.Show("חלה שגיאה בהדפסת העתק העסקה\nיש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                if (!m_NoGUI) MessageBox.Show("חלה שגיאה בהדפסת העתק העסקה\nיש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 ShowStatusMsg("חלה שגיאה בהדפסת העתק העסקה\nיש ליצור קשר עם מוקד השירות על מנת להסדיר את הבעיה");
             }
 
@@ -719,7 +854,7 @@ namespace TelraLio
 
             // These codes block further deals until a transmission is done. After a successful
             // transmission, the status text is cleared.
-            if (shvaRes == 25 || shvaRes == 26 || shvaRes == 32)
+            if (!m_NoGUI && (shvaRes == 25 || shvaRes == 26 || shvaRes == 32))
             {
                 if (MessageBox.Show("על מנת להמשיך ולעבוד עליכם לבצע שידור נתונים\nהאם לבצע שידור כעת?", "שידור", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
@@ -766,7 +901,7 @@ namespace TelraLio
             {
                 // The worker is started only if idle, so calling this twice in a row does not
                 // throw.
-                if (!bgw.IsBusy)
+                if (!bgw.IsBusy && !m_NoGUI)
                   bgw.RunWorkerAsync();
                 if (m_CreditSettings.isPinPad())
                 {
@@ -840,6 +975,7 @@ namespace TelraLio
                 }
                 
                 ShowWaitImg(false);
+                SetLastShvaResult(shvaRes, strRes, strO, strT, shvaResMsg);
 
                 //Accept The communication errors as Valid Card status
                 if (shvaRes == 0 || (shvaRes >= 41 && shvaRes <= 47) || (shvaRes >= 57 && shvaRes <= 59))
@@ -881,7 +1017,7 @@ namespace TelraLio
             catch (Exception e)
             {
                 m_DBLayer.LogErr(e, "From GetCardDetails()");
-                MessageBox.Show("חלה שגיאה קריטית בעבודה מול חברת שבא\nאנא פנו למוקד התמיכה להמשך טיפול", "שגיאה", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                if (!m_NoGUI) MessageBox.Show("חלה שגיאה קריטית בעבודה מול חברת שבא\nאנא פנו למוקד התמיכה להמשך טיפול", "שגיאה", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return false;
             }
 
@@ -939,7 +1075,7 @@ namespace TelraLio
 
             if (dsTypes == null)
             {
-                MessageBox.Show("לא נמצאו סוגי אשראי לכרטיס שהועבר", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (!m_NoGUI) MessageBox.Show("לא נמצאו סוגי אשראי לכרטיס שהועבר", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -947,7 +1083,7 @@ namespace TelraLio
             // user can enter another card.
             if (dsTypes.Tables["CreditTypes"].Rows.Count == 0)
             {
-                MessageBox.Show("לא נמצאו סוגי אשראי לכרטיס שהועבר", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (!m_NoGUI) MessageBox.Show("לא נמצאו סוגי אשראי לכרטיס שהועבר", "הודעת מערכת", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 dsTypes = null;
                 return;
             }
@@ -1104,7 +1240,7 @@ namespace TelraLio
 
             // During initial population, fromPopulate is true and no dialogs are opened. After a
             // deal, the swipe dialog or pinpad mode starts the next one.
-            if (m_CreditSettings.m_AllowMSR && !fromPopulate)
+            if (m_CreditSettings.m_AllowMSR && !fromPopulate && !m_NoGUI)
             {
                 ShowMSRDialog();
             }
@@ -1140,5 +1276,266 @@ namespace TelraLio
             }
         }
 
+        #region Public calls (GarveNia, RenneVex, billing, TelraLioCOM)
+
+        public int SID
+        {
+            get { return m_sid; }
+            set { m_sid = value; }
+        }
+
+        private void SetLastShvaResult(int shvaRes, string intOt, string cardName, string cardNum, string shvaMsg)
+        {
+            m_LastShvaRes = shvaRes;
+            m_LastIntOt = intOt;
+            m_LastCardName = cardName;
+            m_LastCardNum = cardNum;
+            // The web service sends its own text; the intr32.dll codes are described in the ShvaErr table
+            m_LastShvaMsg = (clsCommonLib.GetShvaType() == 1) ? shvaMsg : m_DBLayer.GetShvaErrFlat(shvaRes);
+            m_LastTransSum = txtTransactionSum.Text;
+        }
+
+        /// <summary>
+        /// Puts the card in the card fields, typed (with its expiry: MMYY, MM/YY or MM/YYYY) or, when it holds
+        /// "=", as a swiped track, and runs the card check the window runs on leaving the card number.
+        /// </summary>
+        private bool CheckCardNoGUI(string cardNum, string validity, string holderID, string cvv, bool notPresent)
+        {
+            ClearAllData(true);
+            m_SaveSuccessfull = false;
+            m_LastShvaRes = -1;
+            m_LastShvaMsg = "";
+            txtID.Text = holderID;
+            txtCVV.Text = cvv;
+            chkNotPresent.Checked = notPresent;
+
+            string mmyy = System.Text.RegularExpressions.Regex.Replace(validity, "[^0-9]", "");
+            if (mmyy.Length == 6)
+            {
+                mmyy = mmyy.Substring(0, 2) + mmyy.Substring(4, 2);
+            }
+
+            bool swiped = cardNum.IndexOf("=") >= 0;
+            if (swiped)
+            {
+                txtCardTrack.Text = cardNum;
+            }
+            else if (mmyy.Length == 4)
+            {
+                SetCardTrackDetails(cardNum, mmyy);
+            }
+            else
+            {
+                txtCardNumber.Text = cardNum;
+            }
+            return GetCardDetails(!swiped);
+        }
+
+        /// <summary>
+        /// A deal without the window: the card check, then the deal fields set as the operator sets them and
+        /// the window's own clearing, saving and printing (prints only after ProducePrints(true)).
+        /// J=2 is the card check alone. ReferenceNumber is the saved deal's Transactions.ID.
+        /// </summary>
+        public bool RunTransactionNoGUI(ref string CardNum, ref string ValidityDate, float TransTotal, int NoOfPayments,
+            float firstPayment, float otherPayments, bool IsRefund, int currencyType, int creditType, int J,
+            bool isPointsTrans, float PointsSum, string PhoneNum, string HolderID, string CVV, bool IsPresent,
+            string extraData, string customerName, string customerAddress, string ClubOnCardCode, string CreditClubID,
+            ref string ApprovalNum, ref int ReturnCode, ref string ReturnMessage, ref string cardName,
+            ref string CardIssuerCode, ref string CardFinancerCode, ref string CardBrandCode,
+            ref int ReferenceNumber, ref string NotePrintData)
+        {
+            try
+            {
+                if (CheckCardNoGUI(CardNum, ValidityDate, HolderID, CVV, !IsPresent) && J != 2)
+                {
+                    txtTransactionSum.Text = TransTotal.ToString();
+                    SelectItemInComboItemList(ref ActionType, IsRefund ? "51" : "01");
+                    SelectItemInComboItemList(ref this.currencyType, currencyType.ToString());
+                    SelectItemInComboItemList(ref this.creditType, creditType.ToString());
+                    if (IsPaymentDeal())
+                    {
+                        txtPayments.Text = NoOfPayments.ToString();
+                        txtFirstPayment.Text = firstPayment.ToString();
+                        txtOtherPayments.Text = otherPayments.ToString();
+                    }
+                    chkStars.Checked = isPointsTrans;
+                    txtStars.Text = isPointsTrans ? PointsSum.ToString() : "";
+                    txtClubNumber.Text = ClubOnCardCode;
+                    txtConfirmationCode.Text = ApprovalNum;
+                    chkRunJ5.Checked = (J == 5);
+                    txtExtraInfo.Text = extraData;
+                    txtCustPhone.Text = PhoneNum;
+                    txtCustomerName.Text = customerName;
+                    txtAddress.Text = customerAddress;
+
+                    m_LastShvaRes = -1;
+                    m_LastShvaMsg = "";
+                    RunShvaProcess();
+                }
+
+                // Without a clearing reply (fields refused), the status line holds the reason
+                ReturnCode = m_LastShvaRes;
+                ReturnMessage = (ReturnCode != 0 && m_LastShvaMsg.Length == 0) ? lblShvaMsg.Text : m_LastShvaMsg;
+                cardName = m_LastCardName;
+                if (ReturnCode == 0)
+                {
+                    // A typed card's check (J=2) carries only a placeholder expiry
+                    if (J != 2 || CardNum.IndexOf("=") >= 0)
+                    {
+                        ValidityDate = m_LastIntOt.Substring(29, 4);
+                    }
+                    CardNum = m_LastCardNum;
+                    CardIssuerCode = m_LastIntOt.Substring(59, 1);
+                    CardFinancerCode = m_LastIntOt.Substring(24, 1);
+                    CardBrandCode = m_LastIntOt.Substring(23, 1);
+                    if (J != 2)
+                    {
+                        ApprovalNum = m_LastIntOt.Substring(70, 7);
+                        ReferenceNumber = Convert.ToInt32(m_DBLayer.GetSavedIDNum(m_sid));
+                    }
+                }
+                return (J == 2) ? (ReturnCode == 0) : m_SaveSuccessfull;
+            }
+            catch (Exception e)
+            {
+                m_DBLayer.LogErr(e, "From RunTransactionNoGUI()");
+                if (!m_SaveSuccessfull)
+                {
+                    ReturnCode = -1;
+                }
+                return m_SaveSuccessfull;
+            }
+        }
+
+        /// <summary>
+        /// The card check (J=2) of the window, without it. The check goes out as the window's does (amount 1,
+        /// placeholder expiry for a typed card), so sum is not sent; a swiped card's expiry comes back in expDate.
+        /// </summary>
+        public bool RunCardCheckWithNoGUI(string cardNum, ref string expDate, string holderID, string cvv,
+            ref int retCode, ref string errMsg, ref string cardName, float sum)
+        {
+            try
+            {
+                bool res = CheckCardNoGUI(cardNum, expDate, holderID, cvv, false);
+                retCode = m_LastShvaRes;
+                errMsg = (retCode != 0 && m_LastShvaMsg.Length == 0) ? lblShvaMsg.Text : m_LastShvaMsg;
+                cardName = m_LastCardName;
+                if (res && cardNum.IndexOf("=") >= 0)
+                {
+                    expDate = m_LastIntOt.Substring(29, 4);
+                }
+                return res;
+            }
+            catch (Exception e)
+            {
+                m_DBLayer.LogErr(e, "From RunCardCheckWithNoGUI()");
+                retCode = -1;
+                return false;
+            }
+        }
+
+        public void ProducePrints(bool state)
+        {
+            m_ProducePrints = state;
+        }
+
+        public void TransmitShvaData()
+        {
+            TransmitEndOfDay();
+        }
+
+        public string GetUK()
+        {
+            return m_DBLayer.GetUK();
+        }
+
+        /// <summary>
+        /// The result "TelraLio.exe checkreg" / "Activate@code" recorded with UpdateProcCode: 0 = OK.
+        /// No readable record counts as locked.
+        /// </summary>
+        public int GetProcExitCode()
+        {
+            int code;
+            return int.TryParse(m_DBLayer.GetShvaErrFlat(-1), out code) ? code : 1;
+        }
+
+        /// <summary>
+        /// GenFile mode: the window for one deal, written to GenTransFiles\GenTrans.txt ("Cancel" when it
+        /// closes without one). What the argument selects is not in the code; the file is the same for all.
+        /// </summary>
+        public void ActiveGenFileApp(string vteType)
+        {
+            try
+            {
+                FrmMain frm = new FrmMain();
+                frm.m_GenerateTransFile = true;
+                frm.m_SoftwareInvoked = true;
+                frm.RestrictGUIActivity(false);
+                frm.ShowDialog();
+                frm.Dispose();
+            }
+            catch (Exception e)
+            {
+                m_DBLayer.LogErr(e, "From ActiveGenFileApp()");
+            }
+        }
+
+        /// <summary>
+        /// Another program's deal window: menu hidden (and J5 when BlockJ5), a refund of deal idForRefund
+        /// pre-loaded, the sum fixed when given, the action type locked when ActionTypeMode != 0. The form
+        /// closes after one approved deal and returns its id, card, expiry (MMYY) and sum.
+        /// </summary>
+        public bool LoadSoftwareInvokedForm(ref int TransID, ref string CardNum, ref string ValidityDate, ref string TransSum,
+            int idForRefund, bool BlockJ5, int ActionTypeMode)
+        {
+            bool noGui = m_NoGUI;
+            try
+            {
+                // Shown to the operator, so even a no-GUI instance behaves as the window here
+                m_NoGUI = false;
+                m_SoftwareInvoked = true;
+                m_SaveSuccessfull = false;
+                m_TransModeLock = ActionTypeMode;
+                RestrictGUIActivity(BlockJ5);
+                ClearAllData(true);
+                if (m_CreditSettings.isPinPad())
+                {
+                    PopulatePinPadMode();
+                }
+                if (idForRefund > 0)
+                {
+                    LoadRefundOrderDetails(idForRefund);
+                }
+                if (TransSum.Length > 0)
+                {
+                    txtTransactionSum.Text = TransSum;
+                    txtTransactionSum.Enabled = false;
+                }
+
+                ShowDialog();
+
+                if (m_SaveSuccessfull)
+                {
+                    TransID = Convert.ToInt32(m_DBLayer.GetSavedIDNum(m_sid));
+                    CardNum = m_LastCardNum;
+                    ValidityDate = m_LastIntOt.Substring(29, 4);
+                    TransSum = m_LastTransSum;
+                }
+                return m_SaveSuccessfull;
+            }
+            catch (Exception e)
+            {
+                m_DBLayer.LogErr(e, "From LoadSoftwareInvokedForm()");
+                return false;
+            }
+            finally
+            {
+                m_NoGUI = noGui;
+                m_SoftwareInvoked = false;
+                m_TransModeLock = 0;
+            }
+        }
+
+        #endregion
     }
 }

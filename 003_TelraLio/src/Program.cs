@@ -24,6 +24,10 @@ namespace TelraLio
 
                 return;
             }
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FrmMain());
         }
     }
 }
