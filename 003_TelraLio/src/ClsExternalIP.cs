@@ -57,6 +57,10 @@ namespace TelraLio
 
 			string                                                
 				addr  = "http://www.bankisrael.gov.il/black.php?bank=" + bankNo + "&snif=" + branchNo + "&acct=" + accountNo;  
+			// A LimitedAccountsUrl setting replaces the page's address (e.g. a local stand-in); the query stays
+			string url = System.Configuration.ConfigurationSettings.AppSettings["LimitedAccountsUrl"];
+			if (url != null && url.Trim().Length > 0)
+				addr = url.Trim() + addr.Substring(addr.IndexOf('?'));
 			string                                                
 				reStrip = @"(?<=<title>.*)חשבון מוגבל(?=</title>)";
      			
@@ -67,9 +71,9 @@ namespace TelraLio
 			
 			try
 			{ 
-				// The response is decoded with the machine's default ANSI code page, which must be
-				// Hebrew for the phrase to match.
-				sourcecode  = System.Text.Encoding.Default.GetString(wc.DownloadData(addr));
+				// The page is Hebrew (windows-1255); the machine's default code page is not always
+				// Hebrew (UTF-8 under Mono), and then the phrase never matched.
+				sourcecode  = System.Text.Encoding.GetEncoding(1255).GetString(wc.DownloadData(addr));
 			}
 			catch(System.Net.WebException)
 			{

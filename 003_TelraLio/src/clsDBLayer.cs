@@ -395,11 +395,14 @@ namespace TelraLio
         }
 
         /// For data grid in clsSearch
-        public System.Data.DataSet GetSearchQueryResults(string strsql)
+        public System.Data.DataSet GetSearchQueryResults(string strsql, params object[] values)
         {
             try
             {
                 m_OleAdapter.SelectCommand = new System.Data.OleDb.OleDbCommand(strsql, m_Connection);
+                // The typed filter values go in as parameters, one per `?` in order
+                foreach (object v in values)
+                    m_OleAdapter.SelectCommand.Parameters.AddWithValue("?", v);
 
                 System.Data.DataSet cur = new System.Data.DataSet();
                 m_OleAdapter.Fill(cur, "SearchResult");
