@@ -27,6 +27,8 @@ namespace DotNet11API
         public void SetPath(string path)
         {
             apppath = path;
+            m_FullFileName = apppath + "\\" + m_InFileName ;
+            m_OutputFileName = apppath + "\\" + m_OutFileName;
         }
 
 
@@ -49,7 +51,7 @@ namespace DotNet11API
                 Process GarveNia = new Process();
                 System.Environment.CurrentDirectory = apppath;
 
-                GarveNia.StartInfo.FileName = apppath + "\\GarveNia.exe";
+                GarveNia.StartInfo.FileName = Path.Combine(apppath, "GarveNia.exe");
                 GarveNia.StartInfo.UseShellExecute = true;
                 GarveNia.Start();
             }

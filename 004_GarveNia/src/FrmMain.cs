@@ -46,7 +46,7 @@ namespace GarveNia
             try
             {
                 System.Diagnostics.Process regSrv = new System.Diagnostics.Process();
-                regSrv.StartInfo.FileName = apppath + @"\TelraLio.exe" ;
+                regSrv.StartInfo.FileName = Path.Combine(apppath, "TelraLio.exe");
                 regSrv.StartInfo.Arguments = "checkreg";
                 regSrv.Start();
                 regSrv.WaitForExit();
@@ -254,7 +254,7 @@ namespace GarveNia
                 // Windows argument parsing.
                 string safeCode = (ActivationCode ?? "").Replace("\"", "").TrimEnd('\\');
                 System.Diagnostics.Process regSrv = new System.Diagnostics.Process();
-                regSrv.StartInfo.FileName = apppath + @"\TelraLio.exe";
+                regSrv.StartInfo.FileName = Path.Combine(apppath, "TelraLio.exe");
                 regSrv.StartInfo.Arguments = "\"Activate@" + safeCode + "\"";
                 regSrv.Start();
                 regSrv.WaitForExit();

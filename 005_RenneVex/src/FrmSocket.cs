@@ -54,7 +54,7 @@ namespace RenneVex
                 Log2File("Checking App Validity");
 
                 Process p1 = new Process();
-                p1.StartInfo.FileName = this.apppath + "\\TelraLio.exe";
+                p1.StartInfo.FileName = Path.Combine(this.apppath, "TelraLio.exe");
                 p1.StartInfo.Arguments = "checkreg";
                 p1.Start();
                 p1.WaitForExit();
@@ -432,7 +432,7 @@ namespace RenneVex
                 if (ActivationCode != null && ActivationCode.IndexOfAny(new char[] { ' ', '\t', '\r', '\n', '"' }) >= 0)
                     return false;
                 Process p1 = new Process();
-                p1.StartInfo.FileName = this.apppath + "\\TelraLio.exe";
+                p1.StartInfo.FileName = Path.Combine(this.apppath, "TelraLio.exe");
                 p1.StartInfo.Arguments = "Activate@" + ActivationCode;
                 p1.Start();
                 p1.WaitForExit();
