@@ -480,7 +480,8 @@ namespace TelraLio
 
             // The club number is required only while the club combo is visible, and index 0 counts
             // as unselected.
-            if (cmbClubID.Visible && cmbClubID.SelectedIndex == 0)
+            // Mended: the club list has no blank first item (index 0 is club 1), so "none chosen" is -1
+            if (cmbClubID.Visible && cmbClubID.SelectedIndex < 0)
             {
                 ShowStatusMsg("נא לבחור מספר מועדון לאשראי מועדון");
                 cmbClubID.Focus();
@@ -790,7 +791,8 @@ namespace TelraLio
 
                 // J is recomputed from the checkbox rather than passed in. The checkbox must
                 // therefore still hold the value used for the deal when the receipt is printed.
-                if (chkRunJ5.Checked)
+                // Mended: a reprint (copy) takes J from the saved deal, since the form was cleared after it
+                if (IsCopy ? m_DBLayer.GetTransDetails(Convert.ToInt32(m_DBLayer.GetSavedIDNum(m_sid))).Tables["GetTransDetails"].Rows[0]["J"].ToString() == "5" : chkRunJ5.Checked)
                 {
                     J = 5;
                 }
@@ -803,7 +805,7 @@ namespace TelraLio
                 // form fields.
                 FrmTransPrintOut fTransOut = new FrmTransPrintOut(Convert.ToInt32(m_DBLayer.GetSavedIDNum(m_sid)),
                                                                   m_CreditSettings.m_PrintType,
-                                                                  m_CreditSettings.m_AutoPrint, 
+                                                                  (m_NoGUI && m_CreditSettings.m_AutoPrint == -1) ? 0 : m_CreditSettings.m_AutoPrint,   // no operator to press print: print all
                                                                   IsCopy, 
                                                                   m_CreditSettings.m_ComPort,
                                                                   m_CreditSettings.m_ComSettings,

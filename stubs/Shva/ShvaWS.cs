@@ -97,13 +97,13 @@ namespace ShvaWS
             bool swiped = exp == "";
             if (swiped)
             {
-                // A track: the digits before '=', then YYMM. No digits at all is a pinpad read.
+                // A track: the digits before '=', then YYMM. No '=' is the pinpad's number: a pinpad read.
                 int e = track.IndexOf('=');
                 int s = e;
                 while (s > 0 && track[s - 1] >= '0' && track[s - 1] <= '9' && e - s < 19) s--;
-                pan = e >= 0 ? track.Substring(s, e - s) : new string(Array.FindAll(track.ToCharArray(), c => c >= '0' && c <= '9'));
+                pan = e >= 0 ? track.Substring(s, e - s) : "";
                 exp = e >= 0 && e + 4 < track.Length ? track.Substring(e + 3, 2) + track.Substring(e + 1, 2) : "0000";
-                if (pan == "")
+                if (e < 0)
                 {
                     pan = "4580000000000000";
                     exp = "12" + ((DateTime.Now.Year + 3) % 100).ToString("00");

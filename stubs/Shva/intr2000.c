@@ -103,12 +103,11 @@ int intr2000(unsigned char *int_in, unsigned char *int_ot, unsigned char *env)
         for (i = 1; i < c && int_in[i] != '='; i++) ;
         p = i;
         while (p > 1 && isd(int_in[p - 1]) && i - p < 19) p--;
-        if (i == c) for (p = 1, n = 0; p < c && n < 19; p++) { if (isd(int_in[p])) pan[n++] = int_in[p]; pan[n] = 0; }
-        else { memcpy(pan, int_in + p, i - p); pan[i - p] = 0; }
+        memcpy(pan, int_in + p, i - p); pan[i - p] = 0;
         if (i + 4 < c && isd(int_in[i + 1]) && isd(int_in[i + 2]) && isd(int_in[i + 3]) && isd(int_in[i + 4])) {
             exp[0] = int_in[i + 3]; exp[1] = int_in[i + 4]; exp[2] = int_in[i + 1]; exp[3] = int_in[i + 2];
         }
-        if (pan[0] == 0) {             /* no card in the track: a pinpad read, a test Visa card */
+        if (i == c) {                  /* no '=': not a track but the pinpad's number, a pinpad read: a test Visa card */
             strcpy(pan, "4580000000000000");
             sprintf(b, "12%02d", (tm->tm_year + 3) % 100);
             memcpy(exp, b, 4);
