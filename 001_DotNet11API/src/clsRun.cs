@@ -42,6 +42,9 @@ namespace DotNet11API
                     RunningProc = Process.GetProcessesByName("GarveNia");
                     if( RunningProc.Length > 0)
                         return;   // already running
+                    // Under Mono another managed program's process has the runtime's name (mono-sgen): look for GarveNia.exe in its modules
+                    foreach (Process p in Process.GetProcesses())
+                        try { if (p.ProcessName.StartsWith("mono")) foreach (ProcessModule m in p.Modules) if (m.ModuleName.Equals("GarveNia.exe", StringComparison.OrdinalIgnoreCase)) return; } catch { }
                 }
                 catch(Exception err)
                 {
