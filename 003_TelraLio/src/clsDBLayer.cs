@@ -1567,7 +1567,7 @@ namespace TelraLio
 
         public bool BackupDBFile(bool usecompression)
         {
-            string outfilename = apppath + @"\Backups\" + DateTime.Now.ToString("ddmmyy-HHMMss") + ".mdb";
+            string outfilename = apppath + @"\Backups\" + DateTime.Now.ToString("ddMMyy-HHmmss") + ".mdb";
             try
             {
                 if (!System.IO.Directory.Exists(apppath + @"\Backups"))

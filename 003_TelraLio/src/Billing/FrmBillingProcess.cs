@@ -446,7 +446,7 @@ namespace TelraLio.Billing
                         GrdBillingData[6, i].Value = TelraLio.Properties.Resources.spacer16;
                         GrdBillingData[7, i].Value = "";
                         GrdBillingData[8, i].Value = "";
-                        GrdBillingData[13, i].Value = arrRow[7];
+                        GrdBillingData[13, i].Value = arrRow.Length > 7 ? arrRow[7] : "";
                     }
                     else
                     {
@@ -811,7 +811,7 @@ namespace TelraLio.Billing
                                     approvalID = "";
                                     retVal = frmBilling.RunTransactionNoGUI(ref fullRow[0], ref fullRow[1], Convert.ToSingle(fullRow[2]),
                                             1, 0f, 0f, false, Convert.ToInt32(fullRow[4]), 1, 0, false, 0f,
-                                            fullRow[9], fullRow[5], fullRow[3], false, fullRow[10], fullRow[7], fullRow[8], "", "",
+                                            fullRow[9], fullRow[5], fullRow[3], false, fullRow[11], fullRow[7], fullRow[8], "", "",
                                             ref approvalID, ref retCode, ref errMsg, ref cardName,
                                             ref originalReturnCode, ref finalReceipt, ref pdfURL, ref m2, ref dealerNumber);
                                 }
