@@ -985,7 +985,9 @@ namespace TelraLio
                     {
                         // The run date is saved before transmitting so that later ticks within the
                         // same minute do not trigger again.
-                        m_CreditSettings.m_AutoRunDate = DateTime.Now.ToString("dd/MM/yyyy");
+                        // In the culture's own format, as Convert.ToDateTime reads it back (a fixed day-first text
+                        // did not parse where the culture puts the month first, and the next day's run was missed)
+                        m_CreditSettings.m_AutoRunDate = DateTime.Now.ToString();
                         this.m_DBLayer.UpdateAutoRunDate();
                         Thread.Sleep(2000);
                         TransmitEndOfDay();
