@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using Xunit;
 
 namespace ClearingSystem.Tests
@@ -8,12 +6,8 @@ namespace ClearingSystem.Tests
     {
         static AldaFen.clsRun ClientToClosedPort()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
             var run = new AldaFen.clsRun();
-            run.Init("127.0.0.1", port, 1);
+            run.Init("127.0.0.1", TestInstall.FreePort(), 1);
             return run;
         }
 

@@ -65,7 +65,7 @@ namespace ClearingSystem.Tests
         static FrmMain Fresh(int autoPrint = -1)
         {
             File.Delete(Path.Combine(AppDir, "TelraLio.mdb"));
-            string shva = Path.Combine(Path.GetTempPath(), "DealTestsShva");
+            string shva = Path.Combine(AppDir, "DealTestsShva");     // not in /tmp: another run of the tests may use that
             if (Directory.Exists(shva))
                 Directory.Delete(shva, true);
             Directory.CreateDirectory(shva);
@@ -261,10 +261,11 @@ namespace ClearingSystem.Tests
 
                 Assert.Equal(new[] { "1", "1" }, new clsDBLayer().GetSearchQueryResults("Select [EODID] From [Transactions]")
                     .Tables[0].Rows.Cast<DataRow>().Select(r => r[0].ToString()));
-                string log = Path.Combine(new CreditSettings().m_ShvaPath, "trans95.log");
-                for (int i = 0; i < 100 && !File.Exists(log); i++)
+                string shva = new CreditSettings().m_ShvaPath;
+                // VERSION.EXE is the last file trans95.exe writes: wait for it, as the next test deletes the folder
+                for (int i = 0; i < 100 && !File.Exists(Path.Combine(shva, "VERSION.EXE")); i++)
                     Thread.Sleep(100);
-                Assert.True(File.Exists(log));
+                Assert.True(File.Exists(Path.Combine(shva, "trans95.log")));
             }
             finally
             {

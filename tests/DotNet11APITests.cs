@@ -19,12 +19,12 @@ namespace ClearingSystem.Tests
             string request = null;
             var server = new Thread(() =>   // GarveNia's part: read the request, answer in ZcResonse.Dat
             {
-                string req = Path.Combine(dir, "ZcTransFile.Dat");
-                for (int i = 0; i < 100 && !File.Exists(req); i++) Thread.Sleep(100);
-                if (!File.Exists(req)) return;
-                Thread.Sleep(200);
-                request = File.ReadAllText(req);
-                File.WriteAllText(Path.Combine(dir, "ZcResonse.Dat"), "<Data><CardNum>0000</CardNum><ReturnCode>0</ReturnCode><ReferenceNumber>7</ReferenceNumber></Data>");
+                string req = Path.Combine(dir, "ZcTransFile.Dat"), reply = Path.Combine(dir, "ZcResonse.Dat");
+                for (int i = 0; i < 100 && (request == null || !request.Contains("</Data>")); i++, Thread.Sleep(100))   // until written whole
+                    request = File.Exists(req) ? File.ReadAllText(req) : null;
+                if (request == null) return;
+                File.WriteAllText(reply + ".tmp", "<Data><CardNum>0000</CardNum><ReturnCode>0</ReturnCode><ReferenceNumber>7</ReferenceNumber></Data>");
+                File.Move(reply + ".tmp", reply);   // the reply appears whole
             });
             server.Start();
 

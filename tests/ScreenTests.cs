@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -85,10 +84,7 @@ namespace ClearingSystem.Tests
         [Fact]
         public void LimitedAccountCheckAnswersFromThePage()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = TestInstall.FreePort();
             string config = Path.Combine(Path.GetTempPath(), "limited-" + port + ".config");
             File.WriteAllText(config, "<configuration><appSettings><add key=\"LimitedAccountsUrl\" value=\"http://127.0.0.1:" + port + "/black.php\" /></appSettings></configuration>");
             AppDomain domain = AppDomain.CreateDomain("LimitedAccounts", null, new AppDomainSetup { ApplicationBase = Dir, ConfigurationFile = config });

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
@@ -18,7 +17,7 @@ namespace ClearingSystem.Tests
     {
         public const string UK = "UK-TEST-0042";
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "svc" + Path.GetRandomFileName());
-        public readonly int RenneVexPort = FreePort(), ShvaPort = FreePort();
+        public readonly int RenneVexPort = TestInstall.FreePort(), ShvaPort = TestInstall.FreePort();
         public readonly Pos Pos;
         readonly AppDomain m_Domain;
         readonly List<Process> m_Procs = new List<Process>();
@@ -64,15 +63,6 @@ namespace ClearingSystem.Tests
         static void Until(Func<bool> ready)
         {
             for (int i = 0; i < 600 && !ready(); i++) Thread.Sleep(100);
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         /// <summary>A client call with a bound: DotNet11API waits for GarveNia's reply without one.</summary>
@@ -205,6 +195,9 @@ namespace ClearingSystem.Tests
         }
     }
 
+    // Its deal opens TelraLio's forms in the install's AppDomain: under Mono, forms used in two AppDomains at once
+    // corrupt libgdiplus's memory (a crash later), so it runs in the window tests' collection, never beside them
+    [Collection("TelraLio.mdb")]
     public class QuameMexTests : IClassFixture<QuameMexTests.Registered>
     {
         public class Registered : Install { public Registered() : base(true) { } }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -18,16 +19,31 @@ namespace ClearingSystem.Tests
         // ApplicationSettingsBase allows); disposing stops it.
         public static IDisposable StartShvaWS()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = FreePort();
             Process ws = Process.Start(new ProcessStartInfo(Path.Combine(BinDir, "ShvaWS.exe"), port.ToString())
                 { UseShellExecute = false, RedirectStandardOutput = true });
             ws.StandardOutput.ReadLine();   // printed once it listens
             var settings = (ApplicationSettingsBase)typeof(TelraLio.FrmMain).Assembly.GetType("TelraLio.Properties.Settings").GetProperty("Default").GetValue(null);
             settings["TelraLio_il_co_telralio_www_clsTelraLioWS"] = "http://127.0.0.1:" + port + "/clsTelraLioWS.asmx";
             return new Stop(ws);
+        }
+
+        static readonly HashSet<int> m_Ports = new HashSet<int>();
+
+        // A loopback port nothing listens on, for a server a test starts (or a closed one). The kernel may give
+        // a released port again, so none is handed out twice in a run.
+        public static int FreePort()
+        {
+            lock (m_Ports)
+                while (true)
+                {
+                    var l = new TcpListener(IPAddress.Loopback, 0);
+                    l.Start();
+                    int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                    l.Stop();
+                    if (m_Ports.Add(port))
+                        return port;
+                }
         }
 
         sealed class Stop : IDisposable
