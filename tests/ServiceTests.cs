@@ -100,6 +100,11 @@ namespace ClearingSystem.Tests
             return new TelraLio.clsDBLayer().GetLastIDNum();
         }
 
+        public string SidOf(int id)
+        {
+            return new TelraLio.clsDBLayer().GetSearchQueryResults("Select [sid] From [Transactions] Where [ID] = ?", id).Tables[0].Rows[0][0].ToString();
+        }
+
         public string QuameMexDeal(string card, int shvaPort)
         {
             // In process, Mono reads TelraLio's settings from the config of the process's exe (the test host): the
@@ -193,16 +198,28 @@ namespace ClearingSystem.Tests
         {
             Assert.Equal(Install.UK, Install.Within(() => Client().GetProductKey()));
         }
+
+        [Fact]
+        public void SetSIDHoldsForTheNextDeal()
+        {
+            var run = Client();
+            Install.Within(() => { run.SetSID(3); return 0; });
+            string card = "4580000000000000", validity = "1230", approval = "", msg = "", name = "";
+            int code = -1, reference = 0;
+            Assert.True(Install.Within(() => run.MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "", ref approval, ref code, ref msg, ref name, ref reference)), msg);
+            Assert.Equal("3", m_Install.Pos.SidOf(reference));
+        }
     }
 
     // Its deal opens TelraLio's forms in the install's AppDomain: under Mono, forms used in two AppDomains at once
     // corrupt libgdiplus's memory (a crash later), so it runs in the window tests' collection, never beside them
     [Collection("TelraLio.mdb")]
-    public class QuameMexTests : IClassFixture<QuameMexTests.Registered>
+    public class QuameMexTests : IClassFixture<QuameMexTests.Registered>, IClassFixture<QuameMexTests.Unregistered>
     {
         public class Registered : Install { public Registered() : base(true) { } }
-        readonly Install m_Install;
-        public QuameMexTests(Registered install) { m_Install = install; }
+        public class Unregistered : Install { public Unregistered() : base(false) { } }
+        readonly Install m_Install, m_Unregistered;
+        public QuameMexTests(Registered install, Unregistered unregistered) { m_Install = install; m_Unregistered = unregistered; }
 
         [Fact]
         public void DealIsApproved()
@@ -211,6 +228,15 @@ namespace ClearingSystem.Tests
             Assert.Equal(new[] { "True", "0" }, new[] { res[0], res[1] });
             Assert.Equal(7, res[2].Length);
             Assert.Equal("1", res[3]);   // the first deal saved in this database
+        }
+
+        /// <summary>The shipped database is not registered: ClsRun refuses deals as the services do (beside LockedServiceTests).</summary>
+        [Fact]
+        public void UnregisteredInstallRefusesDeals()
+        {
+            string[] res = Install.Within(() => m_Unregistered.Pos.QuameMexDeal("4580000000000000", m_Unregistered.ShvaPort)).Split(' ');
+            Assert.Equal(new[] { "False", "-4" }, new[] { res[0], res[1] });
+            Assert.Equal("", m_Unregistered.Pos.LastID());   // no deal saved
         }
     }
 

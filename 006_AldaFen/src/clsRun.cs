@@ -307,6 +307,7 @@ namespace AldaFen
 
 		public void SetSID(int sid)
 		{
+			m_sid=sid;	// each later Transaction carries it
 			try
 			{
 				XmlDocument xmlDoc = new XmlDocument();

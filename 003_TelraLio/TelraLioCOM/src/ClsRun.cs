@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace TelraLioCOM
@@ -11,6 +14,28 @@ namespace TelraLioCOM
     public class ClsRun
     {
         private TelraLio.FrmMain ZCfrm = new TelraLio.FrmMain(true);
+        private bool m_LockActivity;
+
+        /// <summary>
+        /// As GarveNia and RenneVex do when they start: "TelraLio.exe checkreg" records the registration, and
+        /// while it is not 0 deals, printing and transmission are locked (the product key and the deal window stay open).
+        /// </summary>
+        public ClsRun()
+        {
+            try
+            {
+                Process regSrv = new Process();
+                regSrv.StartInfo.FileName = Path.Combine(Path.GetDirectoryName(typeof(ClsRun).Assembly.Location), "TelraLio.exe");
+                regSrv.StartInfo.Arguments = "checkreg";
+                regSrv.Start();
+                regSrv.WaitForExit();
+                m_LockActivity = ZCfrm.GetProcExitCode() != 0;
+            }
+            catch (Exception)
+            {
+                m_LockActivity = true;
+            }
+        }
 
         public bool MakeFullTransaction(ref string CardNum, ref string ValidityDate, float TransTotal, int NoOfPayments, float FirstPayment, float OtherPayments,
             bool IsRefund, int CurrencyType, int CreditType, int J, bool IsPointsTrans, float PointsSum, string PhoneNum, string HolderID, string CVV,
@@ -18,6 +43,11 @@ namespace TelraLioCOM
             ref string ApprovalNum, ref int ReturnCode, ref string ReturnMessage, ref string CardName, ref string CardIssuerCode,
             ref string CardFinancerCode, ref string CardBrandCode, ref int ReferenceNumber, ref string NotePrintData)
         {
+            if (m_LockActivity)
+            {
+                ReturnCode = -4;   // what the clients report for a locked service
+                return false;
+            }
             return ZCfrm.RunTransactionNoGUI(ref CardNum, ref ValidityDate, TransTotal, NoOfPayments, FirstPayment, OtherPayments, IsRefund,
                 CurrencyType, CreditType, J, IsPointsTrans, PointsSum, PhoneNum, HolderID, CVV, IsCustomerPresent, ExtraData,
                 CustomerName, CustomerAddress, ClubOnCardCode, CreditClubID, ref ApprovalNum, ref ReturnCode, ref ReturnMessage, ref CardName,
@@ -48,12 +78,14 @@ namespace TelraLioCOM
 
         public void TransmitShvaData()
         {
-            ZCfrm.TransmitShvaData();
+            if (!m_LockActivity)
+                ZCfrm.TransmitShvaData();
         }
 
         public void ProduceHardCopies(bool state)
         {
-            ZCfrm.ProducePrints(state);
+            if (!m_LockActivity)
+                ZCfrm.ProducePrints(state);
         }
     }
 }
