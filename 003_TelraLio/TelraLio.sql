@@ -57,8 +57,9 @@ CREATE TABLE [Billing_Details] (
   [RetCode] INT, [SaveDate] DATETIME, [InvoiceID] INT, [CustomerEmail] TEXT);
 
 -- One settings row each (the code only updates them). ShvaPath is the Shva folder, where trans95.exe lies
--- (the build puts it in bin/Shva; an absolute path, as Mono maps only absolute backslash paths).
-INSERT INTO [CreditSettings] VALUES (0, 0, -1, '/work/main/bin/Shva', 99, '9600,N,8,1', '', NULL, '', '', '');
+-- (the build puts it in bin/Shva; an absolute path, as Mono maps only absolute backslash paths): {InstallFolder}
+-- is replaced by this file's folder when the database is made.
+INSERT INTO [CreditSettings] VALUES (0, 0, -1, '{InstallFolder}/Shva', 99, '9600,N,8,1', '', NULL, '', '', '');
 
 -- Not registered: GTG is 1 only after a registration
 INSERT INTO [BusinessDetails] VALUES ('', '', '', '', '', '', '', '', '', NULL, 0, 0, '');

@@ -117,5 +117,12 @@ namespace ClearingSystem.Tests
         {
             Assert.NotEqual(1, FreshDb().GetGTG());
         }
+
+        [Fact]
+        public void NewDatabaseTakesItsInstallFoldersShva()
+        {
+            FreshDb();
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(clsDBLayer).Assembly.Location), "Shva"), new CreditSettings().m_ShvaPath);
+        }
     }
 }

@@ -52,10 +52,12 @@ namespace System.Data.OleDb
             return new SqliteConnection("Data Source=" + path + ";FailIfMissing=True;Default Timeout=30");
         }
 
-        // A missing database is made from TelraLio.sql, the program's data file beside the assembly
+        // A missing database is made from TelraLio.sql, the program's data file beside the assembly; its settings
+        // name that folder as {InstallFolder}
         private static void Create(string path)
         {
-            string script = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(JetSql).Assembly.Location), "TelraLio.sql"));
+            string folder = Path.GetDirectoryName(typeof(JetSql).Assembly.Location);
+            string script = File.ReadAllText(Path.Combine(folder, "TelraLio.sql")).Replace("{InstallFolder}", folder.Replace("'", "''"));
             string temp = path + "." + Guid.NewGuid().ToString("N");
             using (SqliteConnection conn = new SqliteConnection("Data Source=" + temp))
             {
