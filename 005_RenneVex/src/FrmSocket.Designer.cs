@@ -9,6 +9,9 @@ namespace RenneVex
             if (disposing && (components != null))
             {
                 components.Dispose();
+                // Mono's NotifyIcon(IContainer) does not join the container: disposed here, or its finalizer
+                // removes the tray icon through X at exit, hangs there and keeps the process alive
+                notifyIcon1.Dispose();
             }
             base.Dispose(disposing);
         }
