@@ -370,8 +370,9 @@ namespace GarveNia
 
 			}
 			
-			catch (Exception)
+			catch (Exception ex)
 			{
+				LogErr(ex, "GenerateResponseFile()");
 				return;
 			}
 		}
@@ -397,8 +398,9 @@ namespace GarveNia
 
 			}
 			
-			catch (Exception)
+			catch (Exception ex)
 			{
+				LogErr(ex, "GenerateResponseFile()");
 				return;
 			}
 		}
@@ -465,8 +467,9 @@ namespace GarveNia
 				xmlDoc = null;
 			}
 			
-			catch (Exception)
+			catch (Exception ex)
 			{
+				LogErr(ex, "GenerateResponseFile()");
 				return;
 			}
 		}
