@@ -186,6 +186,13 @@ namespace ClearingSystem.Tests
                 Call(first, "SaveRowResultsToDB", id, 0, "ויזה", "0000001", 0, 0);
                 first.Close();
             }
+            using (new Answerer())
+            using (FrmBillingProcess view = new FrmBillingProcess(ref db, id, false))
+            {
+                view.Show();   // viewed from the history: charged or not, a row shows only the card's last 4 digits
+                Assert.Equal(new[] { "0000****", "0001****", "1111****", "1121****" }, Get<DataGridView>(view, "GrdBillingData").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray());
+                view.Close();
+            }
             File.Delete(file);
 
             using (TestInstall.StartShvaWS())

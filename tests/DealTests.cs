@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using TelraLio;
@@ -262,10 +261,9 @@ namespace ClearingSystem.Tests
                 Assert.Equal(new[] { "1", "1" }, new clsDBLayer().GetSearchQueryResults("Select [EODID] From [Transactions]")
                     .Tables[0].Rows.Cast<DataRow>().Select(r => r[0].ToString()));
                 string shva = new CreditSettings().m_ShvaPath;
-                // VERSION.EXE is the last file trans95.exe writes: wait for it, as the next test deletes the folder
-                for (int i = 0; i < 100 && !File.Exists(Path.Combine(shva, "VERSION.EXE")); i++)
-                    Thread.Sleep(100);
+                // The deals are marked once trans95.exe has ended: VERSION.EXE is the last file it writes
                 Assert.True(File.Exists(Path.Combine(shva, "trans95.log")));
+                Assert.True(File.Exists(Path.Combine(shva, "VERSION.EXE")));
             }
             finally
             {

@@ -122,6 +122,10 @@ namespace ClearingSystem.Tests
                 first.Text = "40";     // a typed first payment: the rest split evenly
                 Assert.Equal("40", first.Text);
                 Assert.Equal(30, Convert.ToDouble(others.Text));
+
+                Ctl<TextBox>(frm, "txtPayments").Text = "1";
+                first.Text = "40";     // one payment: no others to share the rest
+                Assert.Equal(0, Convert.ToDouble(others.Text));
                 Assert.Empty(m_Boxes);
             }
         }

@@ -44,7 +44,7 @@ namespace ClearingSystem.Tests
             Until(() => { try { new TcpClient("127.0.0.1", ShvaPort).Close(); return true; } catch (SocketException) { return false; } });
         }
 
-        void Edit(string file, string from, string to)
+        protected void Edit(string file, string from, string to)
         {
             string path = Path.Combine(Dir, file), text = File.ReadAllText(path);
             Assert.Contains(from, text);
@@ -270,6 +270,35 @@ namespace ClearingSystem.Tests
             Assert.False(Install.Within(() => run.MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "", ref approval, ref code, ref msg, ref name, ref reference)));
             Assert.Equal(-4, code);   // the reply is "Server Is Locked", not a deal
             Assert.False(Install.Within(() => run.RunActivation("1234-5678")));
+            Assert.Equal("", m_Install.Pos.LastID());
+        }
+    }
+
+    /// <summary>RenneVex clearing through the local Shva library (ShvaType 2) on an install that lacks it.</summary>
+    public class MissingShvaLibraryTests : IClassFixture<MissingShvaLibraryTests.Type2>
+    {
+        public class Type2 : Install
+        {
+            public Type2() : base(true)
+            {
+                Edit("RenneVex.exe.config", "\"ShvaType\" value=\"1\"", "\"ShvaType\" value=\"2\"");
+                File.Delete(Path.Combine(Dir, "libintr2000.so"));
+                Start("RenneVex.exe");
+            }
+        }
+        readonly Install m_Install;
+        public MissingShvaLibraryTests(Type2 install) { m_Install = install; }
+
+        [Fact]
+        public void DealFailsAndTheLogNamesTheLibraryCall()
+        {
+            var run = new AldaFen.clsRun();
+            run.Init("127.0.0.1", m_Install.RenneVexPort, 1);
+            string card = "4580000000000000", validity = "1230", approval = "", msg = "", name = "";
+            int code = 0, reference = 0;
+            Assert.False(Install.Within(() => run.MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "", ref approval, ref code, ref msg, ref name, ref reference)));
+            Assert.Equal(-1, code);
+            Assert.Contains("From clsShvaStdCall.ShvaAction()", File.ReadAllText(Path.Combine(m_Install.Dir, "ErrorLogs0", "ErrorLog.txt")));
             Assert.Equal("", m_Install.Pos.LastID());
         }
     }

@@ -17,9 +17,8 @@ namespace TelraLio
 			int totalCount = 0;
 			while (true)
 			{
-				// This reads 100 bytes at a time at a growing offset, so the buffer must be at
-				// least 100 bytes larger than the data, or Read throws.
-				int bytesRead = stream.Read(buffer, offset, 100);
+				// This reads up to 100 bytes at a time at a growing offset, until the buffer is full.
+				int bytesRead = stream.Read(buffer, offset, System.Math.Min(100, buffer.Length - offset));
 				if (bytesRead == 0) break;
 				offset += bytesRead;
 				totalCount += bytesRead;
@@ -72,10 +71,9 @@ namespace TelraLio
 			compressionStream.Close();
             Thread.Sleep(5000);
 
-			// The output name replaces ".mdb" case-sensitively. Without a match the name is
-			// unchanged and CreateNew fails on the existing file. CreateNew also throws if the .gz
-			// already exists.
-			FileStream outFile = new FileStream(filename.Replace(".mdb", ".gz"), FileMode.CreateNew);		
+			// The output name takes the extension .gz in place of the file's own. CreateNew throws
+			// if the .gz already exists.
+			FileStream outFile = new FileStream(Path.ChangeExtension(filename, ".gz"), FileMode.CreateNew);		
 			compressed.WriteTo(outFile);
 			outFile.Close();
 			outFile=null;

@@ -376,9 +376,8 @@ namespace TelraLio
                         FirstPayment = Convert.ToDouble(this.txtFirstPayment.Text);
                         // A split sum is kept as typed; only the remaining installments are
                         // derived from it. Example: sum 100, 3 payments, first 40 gives others
-                        // (100-40)/2 = 30.00. With one payment the division is by zero, which
-                        // yields infinity rather than an exception.
-                        OtherPayments = (sum - FirstPayment) / (payments - 1);
+                        // (100-40)/2 = 30.00. With one payment there are no others.
+                        OtherPayments = (payments > 1) ? (sum - FirstPayment) / (payments - 1) : 0;
                     }
                     else
                     {
@@ -910,9 +909,13 @@ namespace TelraLio
                 TransProcess.StartInfo.FileName = m_CreditSettings.m_ShvaPath + @"\trans95.exe";
                 TransProcess.StartInfo.UseShellExecute = true;
                 TransProcess.Start();
-                // The end-of-day id is assigned to transactions right after launch, without
-                // waiting for the program to finish. An empty id means there were no new
-                // transactions.
+                // The end-of-day id is assigned to transactions once the program has ended well. An
+                // empty id means there were no new transactions.
+                TransProcess.WaitForExit();
+                if (TransProcess.ExitCode != 0)
+                {
+                    throw new Exception("trans95.exe ended with code " + TransProcess.ExitCode);
+                }
                 string id = this.m_DBLayer.UpdateEndOfDayIDForTransactions();
                 if (id == "")
                 {

@@ -478,9 +478,8 @@ namespace TelraLio
                 }
             }
 
-            // The club number is required only while the club combo is visible, and index 0 counts
-            // as unselected.
-            // Mended: the club list has no blank first item (index 0 is club 1), so "none chosen" is -1
+            // The club number is required only while the club combo is visible. The club list has no
+            // blank first item (index 0 is club 1), so "none chosen" is -1.
             if (cmbClubID.Visible && cmbClubID.SelectedIndex < 0)
             {
                 ShowStatusMsg("נא לבחור מספר מועדון לאשראי מועדון");

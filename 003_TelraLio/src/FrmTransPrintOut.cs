@@ -125,7 +125,7 @@ namespace TelraLio
 
             // The file is written to the temp folder with a timestamped name. An existing file
             // with the same name is overwritten.
-            string file = Path.Combine(Path.GetTempPath(), "TransPrint" + DateTime.Now.ToString("ddmmyyhhmmss") + ".pdf"); ;
+            string file = Path.Combine(Path.GetTempPath(), "TransPrint" + DateTime.Now.ToString("ddMMyyHHmmss") + ".pdf"); ;
             using (FileStream fs = new FileStream(file, FileMode.Create))
             {
                 fs.Write(bytes, 0, bytes.Length);
@@ -145,7 +145,7 @@ namespace TelraLio
             bytes = TransPrintOut.LocalReport.Render(
                 "EXCEL", null, out mimeType, out encoding, out extension, out streamids, out warnings);
 
-            string file = Path.Combine(Path.GetTempPath(), "TransPrint" + DateTime.Now.ToString("ddmmyyhhmmss") + ".xls"); ;
+            string file = Path.Combine(Path.GetTempPath(), "TransPrint" + DateTime.Now.ToString("ddMMyyHHmmss") + ".xls"); ;
             using (FileStream fs = new FileStream(file, FileMode.Create))
             {
                 fs.Write(bytes, 0, bytes.Length);
@@ -225,6 +225,7 @@ namespace TelraLio
               "  <OutputFormat>EMF</OutputFormat>" +
               "</DeviceInfo>";
 
+            Dispose();   // the last render's page files are closed first
             m_streams = new List<Stream>();
 
             Warning[] warnings;
@@ -247,6 +248,7 @@ namespace TelraLio
         {
             Metafile pageImage = new Metafile(m_streams[m_currentPageIndex]);
             ev.Graphics.DrawImage(pageImage, ev.PageBounds);
+            pageImage.Dispose();
             m_currentPageIndex++;
             //Print from m_currentPageIndex+1
             if (RequestedPrint == 1)
@@ -304,7 +306,7 @@ namespace TelraLio
             if (!Directory.Exists(assemblyPath + "\\Prints"))
                 Directory.CreateDirectory(assemblyPath + "\\Prints");
 
-            Stream stream = new FileStream(assemblyPath + "\\Prints\\" + name + DateTime.Now.ToString("ddmmyyhhmmss") + "." + fileNameExtension, FileMode.Create);
+            Stream stream = new FileStream(assemblyPath + "\\Prints\\" + name + DateTime.Now.ToString("ddMMyyHHmmss") + "." + fileNameExtension, FileMode.Create);
             m_streams.Add(stream);
             return stream;
         }

@@ -293,6 +293,7 @@ namespace TelraLio
 				
 				//read it all
 				string ReadData = TextFile.ReadToEnd();
+				TextFile.Close();
 
 				port.Write(ReadData);
 

@@ -256,8 +256,8 @@ namespace TelraLio
         // Keep only plain numeric text (or Null) so the value can't change the query
         private string SqlNumber(string str)
         {
-            if (str == null)
-                return "";
+            if (str == null || str.Trim().Length == 0)
+                return "Null";
 
             foreach (char c in str)
             {
@@ -1296,9 +1296,10 @@ namespace TelraLio
                 //Open file for reading
                 System.IO.StreamReader sr = new System.IO.StreamReader(strfilename, System.Text.Encoding.GetEncoding(1255));
 
-                tempStr = sr.ReadLine().Substring(0, 7);
+                tempStr = sr.ReadLine();
+                sr.Close();   // closed before a short line can throw
 
-                sr.Close();
+                tempStr = tempStr.Substring(0, 7);
             }
 
             catch (Exception ex)
@@ -1324,10 +1325,9 @@ namespace TelraLio
                 System.IO.StreamReader sr = new System.IO.StreamReader(strfilename, System.Text.Encoding.GetEncoding(862));
 
                 tempStr = sr.ReadLine();
+                sr.Close();   // closed before a short line can throw
 
                 retTerminalName = ReverseHebrew(tempStr.Substring(45, 15));
-
-                sr.Close();
             }
 
             catch (Exception ex)
@@ -1354,14 +1354,13 @@ namespace TelraLio
                 System.IO.StreamReader sr = new System.IO.StreamReader(strfilename, System.Text.Encoding.GetEncoding(1255));
 
                 tempStr = sr.ReadLine();
+                sr.Close();   // closed before a short line can throw
 
                 retvals[0] = tempStr.Substring(100, 7);
                 retvals[1] = tempStr.Substring(135, 7);
                 retvals[2] = tempStr.Substring(170, 7);
                 retvals[3] = tempStr.Substring(205, 7);
                 retvals[4] = tempStr.Substring(240, 7);
-
-                sr.Close();
             }
 
             catch (Exception ex)
@@ -1386,10 +1385,10 @@ namespace TelraLio
                 //Open file for reading
                 System.IO.StreamReader sr = new System.IO.StreamReader(strfilename, System.Text.Encoding.GetEncoding(1255));
 
-                tempStr = sr.ReadLine().Substring(0, 3);
-                tempStr = "ABS - " + tempStr + " - 4S";
+                tempStr = sr.ReadLine();
+                sr.Close();   // closed before a short line can throw
 
-                sr.Close();
+                tempStr = "ABS - " + tempStr.Substring(0, 3) + " - 4S";
             }
 
             catch (Exception ex)

@@ -179,7 +179,12 @@ namespace TelraLio
             {
                 returnCode = intr2000(int_in, int_ot, client_env);
             }
-            catch { ;}
+            catch (Exception ex)
+            {
+                // No reply came: the card number and the output are left as they were
+                new clsDBLayer().LogErr(ex, "From clsShvaStdCall.ShvaAction()");
+                return -1;
+            }
             CardName = "";
             // The card name occupies output bytes 103..117, which is 15 characters.
             for (i = 103; i < 118; i++)

@@ -10,6 +10,8 @@ namespace TelraLio
             {
                 components.Dispose();
             }
+            if (disposing)
+                Dispose();   // closes the page files of the last print
             base.Dispose(disposing);
         }
 

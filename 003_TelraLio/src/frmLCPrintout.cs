@@ -258,7 +258,7 @@ namespace TelraLio
                    out streamids, out warnings);
             // The name is a timestamp to the second. FileMode.Create overwrites a file of the same
             // name.
-            string path = Path.Combine(System.IO.Path.GetTempPath(), "LCPrint" + DateTime.Now.ToString("ddmmyyhhmmss") + ".pdf");
+            string path = Path.Combine(System.IO.Path.GetTempPath(), "LCPrint" + DateTime.Now.ToString("ddMMyyHHmmss") + ".pdf");
 
             using (FileStream fs = new FileStream(path, FileMode.Create))
             {
@@ -276,7 +276,7 @@ namespace TelraLio
             byte[] bytes = TransPrintOut.LocalReport.Render(
                 "EXCEL", null, out mimeType, out encoding, out extension,
                    out streamids, out warnings);
-            string path = Path.Combine(System.IO.Path.GetTempPath(), "LCPrint" + DateTime.Now.ToString("ddmmyyhhmmss") + ".xls");
+            string path = Path.Combine(System.IO.Path.GetTempPath(), "LCPrint" + DateTime.Now.ToString("ddMMyyHHmmss") + ".xls");
 
             using (FileStream fs = new FileStream(path, FileMode.Create))
             {
@@ -349,8 +349,9 @@ namespace TelraLio
         private void RenderAndPrint()
         {
             Export(TransPrintOut.LocalReport);
-            // With 4 pages: 0 prints pages 0,1,2,3. 1 prints 0 and 2. 2 prints 1,2,3.
-            if (RequestedPrint <= 1)
+            // With 4 pages: 0 prints pages 0,1,2,3. 1 prints 0 and 2. 2 prints 1,2,3. The one-page
+            // layout (type 3) always prints its single page.
+            if (RequestedPrint <= 1 || m_PrintType == 3)
                 m_currentPageIndex = 0;
             else
                 m_currentPageIndex = 1;
@@ -369,7 +370,9 @@ namespace TelraLio
                 "  <OutputFormat>EMF</OutputFormat>" +
                 "</DeviceInfo>";
 
-            // One EMF stream per rendered page, filled through CreateStream.
+            // One EMF stream per rendered page, filled through CreateStream. The last render's
+            // page files are closed first.
+            Dispose();
             m_streams = new List<Stream>();
 
             Warning[] warnings;
@@ -386,6 +389,7 @@ namespace TelraLio
            
             // Draws the page image across the full page bounds.
             ev.Graphics.DrawImage(pageImage, ev.PageBounds); 
+            pageImage.Dispose();
          
             m_currentPageIndex++;
             // A signature print skips every other page.
@@ -430,7 +434,7 @@ namespace TelraLio
             if (m_isCopy)
                 name = "cp_" + name;
 
-              Stream stream = new FileStream(curDir + "\\Prints\\" + name + DateTime.Now.ToString("ddmmyyhhmmss") + "." + fileNameExtension, FileMode.Create);
+              Stream stream = new FileStream(curDir + "\\Prints\\" + name + DateTime.Now.ToString("ddMMyyHHmmss") + "." + fileNameExtension, FileMode.Create);
             m_streams.Add(stream);
             return stream;
         }

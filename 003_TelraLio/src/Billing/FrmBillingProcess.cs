@@ -279,7 +279,8 @@ namespace TelraLio.Billing
                 {
                     DataRow row = dataSet.Tables[0].Rows[i];
                     GrdBillingData[0, i].Value = i;
-                    GrdBillingData[1, i].Value = row[1].ToString() + "****";
+                    // A row not charged yet still holds the whole card number: only its last 4 digits are shown
+                    GrdBillingData[1, i].Value = row[1].ToString().Substring(Math.Max(0, row[1].ToString().Length - 4)) + "****";
                     GrdBillingData[2, i].Value = row[2].ToString();
                     GrdBillingData[3, i].Value = row[3].ToString();
                     GrdBillingData[4, i].Value = row[4].ToString();

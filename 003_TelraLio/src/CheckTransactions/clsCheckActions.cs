@@ -218,17 +218,17 @@ namespace TelraLio.CheckTransactions
                     s.Send(ByteSend);
 
                     ByteSend = new byte[10240];
-                    s.Receive(ByteSend);
-                    strResult = System.Text.Encoding.GetEncoding(1255).GetString(ByteSend);
+                    int received = s.Receive(ByteSend);
+                    strResult = System.Text.Encoding.GetEncoding(1255).GetString(ByteSend, 0, received);
                     while (!(s.Available == 0) && s.Connected)//until last byte sorted
                     {
-                        s.Receive(ByteSend);
-                        strResult = strResult + System.Text.Encoding.GetEncoding(1255).GetString(ByteSend);
+                        received = s.Receive(ByteSend);
+                        strResult = strResult + System.Text.Encoding.GetEncoding(1255).GetString(ByteSend, 0, received);
                     }
 
-                    // The receive buffer is zero-filled, so text up to the first zero byte is the
+                    // Only the bytes received are taken, and text up to the first zero byte is the
                     // reply.
-                    strResult = strResult.Substring(0, strResult.IndexOf('\0'));//cut off the trailing zero bytes
+                    strResult = strResult.Split('\0')[0];//cut off any zero bytes
                     s.Close();
                     return strResult.Trim();
                 }
@@ -267,7 +267,10 @@ namespace TelraLio.CheckTransactions
                 os = req.GetRequestStream();
                 os.Write(bytes, 0, bytes.Length);         //Send it
             }
-            catch { }  //ignore
+            catch (Exception ex)
+            {
+                dbLayer.LogErr(ex, "From HttpPost(" + uri + ") - send");
+            }
             finally
             { if (os != null) os.Close(); }
 
@@ -277,7 +280,10 @@ namespace TelraLio.CheckTransactions
                 if (resp == null) { return null; }
                 // The reply is decoded as Windows code page 1255.
                 StreamReader sr = new StreamReader(resp.GetResponseStream(), System.Text.Encoding.GetEncoding(1255));
-                return sr.ReadToEnd().Trim();
+                string reply = sr.ReadToEnd().Trim();
+                sr.Close();
+                resp.Close();
+                return reply;
             }
             catch (Exception ex)//error
             {
