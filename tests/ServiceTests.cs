@@ -65,7 +65,7 @@ namespace ClearingSystem.Tests
             for (int i = 0; i < 600 && !ready(); i++) Thread.Sleep(100);
         }
 
-        /// <summary>A client call with a bound: DotNet11API waits for GarveNia's reply without one.</summary>
+        /// <summary>A client call with a bound: a call that hangs fails its test, not the run.</summary>
         public static T Within<T>(Func<T> call)
         {
             Task<T> t = Task.Run(call);

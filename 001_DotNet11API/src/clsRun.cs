@@ -15,6 +15,7 @@ namespace DotNet11API
         private string m_OutFileName = "ZcResonse.Dat";
         private string m_FullFileName;
         private string m_OutputFileName;
+        private int m_ResponseTimeOut = 30; // Seconds
 /////////////////////////////////////
 
         public clsRun()
@@ -112,6 +113,7 @@ namespace DotNet11API
                                      IsPresent, exrtaData, customerName, customerAddress,
                                      ClubOnCardCode, CreditClubID, ApprovalNum);
 
+                DeleteOutputFile();   // a reply left by an earlier request that timed out is not this one's
                 Request.Save(m_FullFileName);
 
                 StartTime = DateTime.Now;
@@ -176,8 +178,10 @@ namespace DotNet11API
                 /////////////////////////
 
                 Request.AppendChild(El);
+                DeleteOutputFile();   // a reply left by an earlier request that timed out is not this one's
                 Request.Save(m_FullFileName);
-                while( File.Exists(m_OutputFileName) == false)
+                DateTime StartTime = DateTime.Now;
+                while( File.Exists(m_OutputFileName) == false && DateTime.Now.Subtract(StartTime).TotalSeconds <= m_ResponseTimeOut)
                 {
                     System.Threading.Thread.Sleep(500);    // Wait a little , let server make the response
                     System.Windows.Forms.Application.DoEvents();
@@ -205,8 +209,10 @@ namespace DotNet11API
                 /////////////////////////
 
                 Request.AppendChild(El);
+                DeleteOutputFile();   // a reply left by an earlier request that timed out is not this one's
                 Request.Save(m_FullFileName);
-                while( File.Exists(m_OutputFileName) == false)
+                DateTime StartTime = DateTime.Now;
+                while( File.Exists(m_OutputFileName) == false && DateTime.Now.Subtract(StartTime).TotalSeconds <= m_ResponseTimeOut)
                 {
                     System.Threading.Thread.Sleep(500);    // Wait a little , let server make the response
                     System.Windows.Forms.Application.DoEvents();
@@ -233,8 +239,10 @@ namespace DotNet11API
                 /////////////////////////
 
                 Request.AppendChild(El);
+                DeleteOutputFile();   // a reply left by an earlier request that timed out is not this one's
                 Request.Save(m_FullFileName);
-                while (File.Exists(m_OutputFileName) == false)
+                DateTime StartTime = DateTime.Now;
+                while (File.Exists(m_OutputFileName) == false && DateTime.Now.Subtract(StartTime).TotalSeconds <= m_ResponseTimeOut)
                 {
                     System.Threading.Thread.Sleep(500);    // Wait a little , let server make the response
                     System.Windows.Forms.Application.DoEvents();
@@ -350,16 +358,16 @@ namespace DotNet11API
                 CreateElement(ref XmlDoc, ref El, "J", J.ToString());
                 CreateElement(ref XmlDoc, ref El, "isPointsTrans", isPointsTrans.ToString());
                 CreateElement(ref XmlDoc, ref El, "PointsSum", PointsSum.ToString());
-                CreateElement(ref XmlDoc, ref El, "PhoneNum", PhoneNum.ToString());
-                CreateElement(ref XmlDoc, ref El, "HolderID", HolderID.ToString());
-                CreateElement(ref XmlDoc, ref El, "CVV", CVV.ToString());
+                CreateElement(ref XmlDoc, ref El, "PhoneNum", PhoneNum);
+                CreateElement(ref XmlDoc, ref El, "HolderID", HolderID);
+                CreateElement(ref XmlDoc, ref El, "CVV", CVV);
                 CreateElement(ref XmlDoc, ref El, "IsPresent", IsPresent.ToString());
-                CreateElement(ref XmlDoc, ref El, "extraData", exrtaData.ToString());
-                CreateElement(ref XmlDoc, ref El, "customerName", customerName.ToString());
-                CreateElement(ref XmlDoc, ref El, "customerAddress", customerAddress.ToString());
-                CreateElement(ref XmlDoc, ref El, "ClubOnCardCode", ClubOnCardCode.ToString());
-                CreateElement(ref XmlDoc, ref El, "CreditClubID", CreditClubID.ToString());
-                CreateElement(ref XmlDoc, ref El, "ApprovalNum", ApprovalNum.ToString());
+                CreateElement(ref XmlDoc, ref El, "extraData", exrtaData);
+                CreateElement(ref XmlDoc, ref El, "customerName", customerName);
+                CreateElement(ref XmlDoc, ref El, "customerAddress", customerAddress);
+                CreateElement(ref XmlDoc, ref El, "ClubOnCardCode", ClubOnCardCode);
+                CreateElement(ref XmlDoc, ref El, "CreditClubID", CreditClubID);
+                CreateElement(ref XmlDoc, ref El, "ApprovalNum", ApprovalNum);
                 /////////////////////////
 
                 XmlDoc.AppendChild(El);
