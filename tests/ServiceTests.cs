@@ -209,6 +209,69 @@ namespace ClearingSystem.Tests
             Assert.True(Install.Within(() => run.MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "", ref approval, ref code, ref msg, ref name, ref reference)), msg);
             Assert.Equal("3", m_Install.Pos.SidOf(reference));
         }
+
+        /// <summary>A request sent as raw bytes in the given pieces, a moment apart; the reply read until RenneVex closes.</summary>
+        string Raw(params string[] pieces)
+        {
+            return Install.Within(() =>
+            {
+                using (var c = new TcpClient("127.0.0.1", m_Install.RenneVexPort))
+                {
+                    foreach (string p in pieces)
+                    {
+                        c.GetStream().Write(System.Text.Encoding.ASCII.GetBytes(p), 0, p.Length);
+                        Thread.Sleep(300);   // each piece its own segment
+                    }
+                    return new StreamReader(c.GetStream()).ReadToEnd();
+                }
+            });
+        }
+
+        [Fact]
+        public void RequestInTwoSegmentsIsReadWhole()
+        {
+            Assert.Contains("<Key>" + Install.UK + "</Key>", Raw("<Data><CallType>GetProd", "uctKey</CallType><State>true</State></Data>"));
+        }
+
+        [Fact]
+        public void RequestWithoutStateIsAnswered()
+        {
+            Assert.Contains("<Key>OK</Key>", Raw("<Data><CallType>SID</CallType><SID>1</SID></Data>"));
+        }
+
+        [Fact]
+        public void DealWithMissingFieldsIsAnswered()
+        {
+            Assert.Contains("<Data>", Raw("<Data><CallType>Transaction</CallType><State>False</State><CardNum>4580000000000000</CardNum></Data>"));
+        }
+
+        [Fact]
+        public void ClientThatSendsNothingDoesNotStopTheServer()
+        {
+            new TcpClient("127.0.0.1", m_Install.RenneVexPort).Close();
+            Assert.Equal(Install.UK, Install.Within(() => Client().GetProductKey()));   // after RenneVex's 30 s wait for the first
+        }
+
+        /// <summary>An event line that cannot be written is one error entry, not a round of the two logs calling each other.</summary>
+        [Fact]
+        public void UnwritableEventLogIsOneErrorEach()
+        {
+            string log = Path.Combine(m_Install.Dir, "Log", "SocketEvents.Log");
+            File.Delete(log);
+            Directory.CreateDirectory(log);   // the event log cannot be written, the error log can
+            try { Assert.Equal(Install.UK, Install.Within(() => Client().GetProductKey())); }
+            finally { Directory.Delete(log); }
+            Assert.Single(Directory.GetFiles(Path.Combine(m_Install.Dir, "ErrorLogs")));   // not filled past 256K and rotated
+        }
+
+        [Fact]
+        public void CvvIsMaskedInTheLogWhenTheCardNumberIsEmpty()
+        {
+            string card = "", validity = "1230", approval = "", msg = "", name = "";
+            int code = -1, reference = 0;
+            Install.Within(() => Client().MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "987", ref approval, ref code, ref msg, ref name, ref reference));
+            Assert.DoesNotContain("<CVV>987</CVV>", File.ReadAllText(Path.Combine(m_Install.Dir, "Log", "SocketEvents.Log")));
+        }
     }
 
     // Its deal opens TelraLio's forms in the install's AppDomain: under Mono, forms used in two AppDomains at once

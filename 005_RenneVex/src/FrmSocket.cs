@@ -152,6 +152,7 @@ namespace RenneVex
                             {
                                 this.RightClickMenu.Items["ResetServer"].Enabled = false;
                                 ProcessIncommingClient();
+                                this.CurrentClient.Close();   // one request a connection, closed also when no response was sent
                                 this.RightClickMenu.Items["ResetServer"].Enabled = true;
                             }
                         }
@@ -193,7 +194,7 @@ namespace RenneVex
                 byte[] Buffer = new byte[1024];
                 string IncommingData = "";
                 NetworkStream ClientStream = CurrentClient.GetStream();
-                while (IncommingData.Length == 0 && DiffTimeSpan.Seconds < this.timeout)
+                while (!IncommingData.Contains("</Data>") && DiffTimeSpan.Seconds < this.timeout)   // a request may come in several segments
                 {
                     while (ClientStream.DataAvailable)
                     {
@@ -203,7 +204,7 @@ namespace RenneVex
                     DiffTimeSpan = DateTime.Now.Subtract(LastCheckTime);
                 }
 
-                if (DiffTimeSpan.Seconds > this.timeout)
+                if (DiffTimeSpan.Seconds >= this.timeout)
                     Log2File("Timeout waiting for incomming data");
                 else
                     Log2File("Incomming data received: " + IncommingData);
@@ -404,6 +405,7 @@ namespace RenneVex
             catch (Exception ex)
             {
                 this.LogErr(ex, "P_MakeTransaction()");
+                this.GenerateResponse("Request Failed");
             }
         }
         private void P_SetSID(string sid)
@@ -417,6 +419,7 @@ namespace RenneVex
             catch (Exception ex)
             {
                 this.LogErr(ex, "P_SetSID()");
+                this.GenerateResponse("Request Failed");
             }
         }
 
@@ -454,7 +457,7 @@ namespace RenneVex
                 xDoc.XmlResolver = null;
                 xDoc.LoadXml(fileContent);
                 CallType = GetElementFromXml(xDoc, "CallType");
-                callData = Convert.ToBoolean(GetElementFromXml(xDoc, "State"));
+                bool.TryParse(GetElementFromXml(xDoc, "State"), out callData);   // no State: false
                 
                 if (CallType.Equals("Transaction"))
                 {
@@ -660,7 +663,8 @@ namespace RenneVex
                 TextWriter tw = new StreamWriter(LogFile, true);
                 tw.WriteLine(errmsg);
                 tw.Close();
-                Log2File("Error Occured! Please check ErrorLog");
+                if (str != "Log2File")   // Log2File's own failure: it would fail again and call back here
+                    Log2File("Error Occured! Please check ErrorLog");
             }
             catch (Exception)
             {
@@ -680,7 +684,8 @@ namespace RenneVex
                     pos1 = str.IndexOf("<CardNum>");
                     pos2 = str.IndexOf("</CardNum>");
                     cardNumSub = str.Substring(pos1 + 9, pos2 - pos1 - 9);
-                    str = str.Replace(cardNumSub, cardNumSub.Substring(cardNumSub.Length - 4));
+                    if (cardNumSub.Length > 4)   // a shorter one shows no more than its last 4 digits
+                        str = str.Replace(cardNumSub, cardNumSub.Substring(cardNumSub.Length - 4));
 
                     pos1 = str.IndexOf("<CVV>");
                     pos2 = str.IndexOf("</CVV>");
