@@ -246,7 +246,7 @@ namespace AldaFen
 						receivedData=receivedData + m_Encoder.GetString(buffer, 0, readBytes);
 					}
 					timeSpan = DateTime.Now.Subtract(sTime);
-				}while(receivedData.Length==0 && timeSpan.TotalSeconds<timeout);
+				}while(!receivedData.Contains("</Data>") && timeSpan.TotalSeconds<timeout);	// a reply may come in several segments
 
 				if(timeSpan.TotalSeconds>timeout)
 				{
@@ -266,6 +266,10 @@ namespace AldaFen
 			{
 				LogErr(ex, "SendDataToServer");
 				return "Error";
+			}
+			finally
+			{
+				if(m_TcpClient!=null) m_TcpClient.Close();
 			}
 		}
 
@@ -401,19 +405,19 @@ namespace AldaFen
 				CreateElement(ref XmlDoc, ref xmlData, "J", J.ToString());
 				CreateElement(ref XmlDoc, ref xmlData, "isPointsTrans", isPointsTrans.ToString());
 				CreateElement(ref XmlDoc, ref xmlData, "PointsSum", PointsSum.ToString());
-				CreateElement(ref XmlDoc, ref xmlData, "PhoneNum", PhoneNum.ToString());
-				CreateElement(ref XmlDoc, ref xmlData, "HolderID", HolderID.ToString());
-				CreateElement(ref XmlDoc, ref xmlData, "CVV", CVV.ToString());
+				CreateElement(ref XmlDoc, ref xmlData, "PhoneNum", PhoneNum);
+				CreateElement(ref XmlDoc, ref xmlData, "HolderID", HolderID);
+				CreateElement(ref XmlDoc, ref xmlData, "CVV", CVV);
 				CreateElement(ref XmlDoc, ref xmlData, "IsPresent", IsPresent.ToString());
 
 				//extended fields
-				CreateElement(ref XmlDoc, ref xmlData, "extraData", exrtaData.ToString());
-				CreateElement(ref XmlDoc, ref xmlData, "customerName", customerName.ToString());
-				CreateElement(ref XmlDoc, ref xmlData, "customerAddress", customerAddress.ToString());
-				CreateElement(ref XmlDoc, ref xmlData, "ClubOnCardCode", ClubOnCardCode.ToString());
-				CreateElement(ref XmlDoc, ref xmlData, "CreditClubID", CreditClubID.ToString());
+				CreateElement(ref XmlDoc, ref xmlData, "extraData", exrtaData);
+				CreateElement(ref XmlDoc, ref xmlData, "customerName", customerName);
+				CreateElement(ref XmlDoc, ref xmlData, "customerAddress", customerAddress);
+				CreateElement(ref XmlDoc, ref xmlData, "ClubOnCardCode", ClubOnCardCode);
+				CreateElement(ref XmlDoc, ref xmlData, "CreditClubID", CreditClubID);
 
-				CreateElement(ref XmlDoc, ref xmlData, "ApprovalNum", ApprovalNum.ToString());
+				CreateElement(ref XmlDoc, ref xmlData, "ApprovalNum", ApprovalNum);
 				
 				CreateElement(ref XmlDoc, ref xmlData, "SID", m_sid.ToString());
 
