@@ -73,6 +73,25 @@ namespace ClearingSystem.Tests
             return t.Result;
         }
 
+        /// <summary>An AldaFen client of the RenneVex this install starts.</summary>
+        public AldaFen.clsRun RenneVexClient()
+        {
+            var run = new AldaFen.clsRun();
+            run.Init("127.0.0.1", RenneVexPort, 1);
+            return run;
+        }
+
+        /// <summary>A deal of 12.5 through RenneVex.</summary>
+        public bool RenneVexDeal(string card, out int code, out string approval)
+        {
+            string validity = "1230", msg = "", name = "", a = "";
+            int c = -1, reference = 0;
+            bool ok = Within(() => RenneVexClient().MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "", ref a, ref c, ref msg, ref name, ref reference));
+            code = c;
+            approval = a;
+            return ok;
+        }
+
         public void Dispose()
         {
             foreach (Process p in m_Procs)
@@ -160,27 +179,10 @@ namespace ClearingSystem.Tests
         readonly Install m_Install;
         public RenneVexTests(Registered install) { m_Install = install; }
 
-        AldaFen.clsRun Client()
-        {
-            var run = new AldaFen.clsRun();
-            run.Init("127.0.0.1", m_Install.RenneVexPort, 1);
-            return run;
-        }
-
-        bool Deal(string card, out int code, out string approval)
-        {
-            string validity = "1230", msg = "", name = "", a = "";
-            int c = -1, reference = 0;
-            bool ok = Install.Within(() => Client().MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "", ref a, ref c, ref msg, ref name, ref reference));
-            code = c;
-            approval = a;
-            return ok;
-        }
-
         [Fact]
         public void DealIsApproved()
         {
-            Assert.True(Deal("4580000000000000", out int code, out string approval));
+            Assert.True(m_Install.RenneVexDeal("4580000000000000", out int code, out string approval));
             Assert.Equal(0, code);
             Assert.Equal(7, approval.Length);
         }
@@ -188,7 +190,7 @@ namespace ClearingSystem.Tests
         [Fact]
         public void BadCardNumberIsDeclined()
         {
-            Assert.False(Deal("4580000000000001", out int code, out string approval));
+            Assert.False(m_Install.RenneVexDeal("4580000000000001", out int code, out string approval));
             Assert.Equal(33, code);
             Assert.Equal("", approval);
         }
@@ -196,13 +198,13 @@ namespace ClearingSystem.Tests
         [Fact]
         public void GetProductKeyReturnsTheDatabasesUK()
         {
-            Assert.Equal(Install.UK, Install.Within(() => Client().GetProductKey()));
+            Assert.Equal(Install.UK, Install.Within(() => m_Install.RenneVexClient().GetProductKey()));
         }
 
         [Fact]
         public void SetSIDHoldsForTheNextDeal()
         {
-            var run = Client();
+            var run = m_Install.RenneVexClient();
             Install.Within(() => { run.SetSID(3); return 0; });
             string card = "4580000000000000", validity = "1230", approval = "", msg = "", name = "";
             int code = -1, reference = 0;
@@ -249,7 +251,7 @@ namespace ClearingSystem.Tests
         public void ClientThatSendsNothingDoesNotStopTheServer()
         {
             new TcpClient("127.0.0.1", m_Install.RenneVexPort).Close();
-            Assert.Equal(Install.UK, Install.Within(() => Client().GetProductKey()));   // after RenneVex's 30 s wait for the first
+            Assert.Equal(Install.UK, Install.Within(() => m_Install.RenneVexClient().GetProductKey()));   // after RenneVex's 30 s wait for the first
         }
 
         /// <summary>An event line that cannot be written is one error entry, not a round of the two logs calling each other.</summary>
@@ -259,7 +261,7 @@ namespace ClearingSystem.Tests
             string log = Path.Combine(m_Install.Dir, "Log", "SocketEvents.Log");
             File.Delete(log);
             Directory.CreateDirectory(log);   // the event log cannot be written, the error log can
-            try { Assert.Equal(Install.UK, Install.Within(() => Client().GetProductKey())); }
+            try { Assert.Equal(Install.UK, Install.Within(() => m_Install.RenneVexClient().GetProductKey())); }
             finally { Directory.Delete(log); }
             Assert.Single(Directory.GetFiles(Path.Combine(m_Install.Dir, "ErrorLogs")));   // not filled past 256K and rotated
         }
@@ -269,7 +271,7 @@ namespace ClearingSystem.Tests
         {
             string card = "", validity = "1230", approval = "", msg = "", name = "";
             int code = -1, reference = 0;
-            Install.Within(() => Client().MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "987", ref approval, ref code, ref msg, ref name, ref reference));
+            Install.Within(() => m_Install.RenneVexClient().MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "987", ref approval, ref code, ref msg, ref name, ref reference));
             Assert.DoesNotContain("<CVV>987</CVV>", File.ReadAllText(Path.Combine(m_Install.Dir, "Log", "SocketEvents.Log")));
         }
     }
@@ -326,8 +328,7 @@ namespace ClearingSystem.Tests
         [Fact]
         public void RenneVexRefusesDealsAndActivation()
         {
-            var run = new AldaFen.clsRun();
-            run.Init("127.0.0.1", m_Install.RenneVexPort, 1);
+            var run = m_Install.RenneVexClient();
             string card = "4580000000000000", validity = "1230", approval = "", msg = "", name = "";
             int code = 0, reference = 0;
             Assert.False(Install.Within(() => run.MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "", ref approval, ref code, ref msg, ref name, ref reference)));
@@ -355,11 +356,7 @@ namespace ClearingSystem.Tests
         [Fact]
         public void DealFailsAndTheLogNamesTheLibraryCall()
         {
-            var run = new AldaFen.clsRun();
-            run.Init("127.0.0.1", m_Install.RenneVexPort, 1);
-            string card = "4580000000000000", validity = "1230", approval = "", msg = "", name = "";
-            int code = 0, reference = 0;
-            Assert.False(Install.Within(() => run.MakeTransaction(ref card, ref validity, 12.5f, false, "", "", "", ref approval, ref code, ref msg, ref name, ref reference)));
+            Assert.False(m_Install.RenneVexDeal("4580000000000000", out int code, out string approval));
             Assert.Equal(-1, code);
             Assert.Contains("From clsShvaStdCall.ShvaAction()", File.ReadAllText(Path.Combine(m_Install.Dir, "ErrorLogs0", "ErrorLog.txt")));
             Assert.Equal("", m_Install.Pos.LastID());

@@ -102,7 +102,6 @@ namespace DotNet11API
                                         ref int ReferenceNumber, ref string NotePrintData)
         {
             DateTime StartTime;
-            int ResponseTimeOut = 30; // Seconds
             try
             {
                 XmlDocument Request = new XmlDocument();
@@ -123,7 +122,7 @@ namespace DotNet11API
                     System.Windows.Forms.Application.DoEvents();
 
                     // check time out
-                    if (DateTime.Now.Subtract(StartTime).Seconds > ResponseTimeOut)
+                    if (DateTime.Now.Subtract(StartTime).Seconds > m_ResponseTimeOut)
                     {
                         ReturnCode = -3;
                         ReturnMessage = "אין תגובה משרת הסליקה" + "\n" + "אנא פנו למוקד השירות לטיפול בבעיה";
