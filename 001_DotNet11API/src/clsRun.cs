@@ -459,7 +459,7 @@ namespace DotNet11API
             }
             catch (Exception err)
             {
-                LogErr(err, "GetElementFromXml5");
+                LogErr(err, "GetElementFromXml");
                 return null;
             }
         }
