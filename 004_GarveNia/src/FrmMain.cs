@@ -524,7 +524,7 @@ namespace GarveNia
             // Logging never throws to its caller; any failure is swallowed.
             try
             {
-                string BbErr;
+                string sTrace;
 
                 string errorPath = apppath + @"\ErrorLogs\DotNet11API.Err";
                 if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(errorPath)))
@@ -548,12 +548,12 @@ namespace GarveNia
                     File.Move(errorPath, apppath + @"\ErrorLogs\" + DateTime.Now.ToString("ddHHmmss") + ".txt");
                 }
 
-                BbErr = DateTime.Now + "  -  " + str + "\nError Message: " + e.Message + "\n\nSource: "
+                sTrace = DateTime.Now + "  -  " + str + "\nError Message: " + e.Message + "\n\nSource: "
                     + e.Source + "\nStackTrace: " + e.StackTrace;
  
-                TextWriter SwBB = new StreamWriter(errorPath, true);
-                SwBB.WriteLine(BbErr);
-                SwBB.Close();
+                TextWriter w = new StreamWriter(errorPath, true);
+                w.WriteLine(sTrace);
+                w.Close();
             }
             catch (Exception) { }
         }
