@@ -111,10 +111,10 @@ namespace RenneVex
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "TelraLio Server";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.FrmMain_Load);
-            this.SizeChanged += new System.EventHandler(this.FrmMain_SizeChanged);
-            this.Shown += new System.EventHandler(this.FrmMain_Shown);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmMain_FormClosing);
+            this.Load += new System.EventHandler(this.FrmSocket_Load);
+            this.SizeChanged += new System.EventHandler(this.FrmSocket_SizeChanged);
+            this.Shown += new System.EventHandler(this.FrmSocket_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmSocket_FormClosing);
             this.RightClickMenu.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

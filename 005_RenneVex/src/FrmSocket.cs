@@ -39,7 +39,7 @@ namespace RenneVex
             m_Port = GetPortSettings();
             makeLog = GetLogSettings();
         }
-        private void FrmMain_Load(object sender, EventArgs e)
+        private void FrmSocket_Load(object sender, EventArgs e)
         {
             this.notifyIcon1.Icon = RenneVex.Properties.Resources.network_find;
             CheckForAppValidity();
@@ -124,7 +124,7 @@ namespace RenneVex
         #endregion
 
         #region Incomming Requests & Response process
-        private void FrmMain_Shown(object sender, EventArgs e)
+        private void FrmSocket_Shown(object sender, EventArgs e)
         {
             this.Hide();
             this.listenThread = new Thread(new ThreadStart(RunServer));
@@ -446,16 +446,16 @@ namespace RenneVex
                 return false;
             }
         }
-        private string[] GetIncommingSocketData(string fileContent, ref string CallType, ref bool callData)
+        private string[] GetIncommingSocketData(string socketData, ref string CallType, ref bool callData)
         {
             try
             {
-                fileContent = fileContent.Substring(fileContent.IndexOf("<Data>"));
+                socketData = socketData.Substring(socketData.IndexOf("<Data>"));
                 string[] retArr = new string[23];
 
                 XmlDocument xDoc = new XmlDocument();
                 xDoc.XmlResolver = null;
-                xDoc.LoadXml(fileContent);
+                xDoc.LoadXml(socketData);
                 CallType = GetElementFromXml(xDoc, "CallType");
                 bool.TryParse(GetElementFromXml(xDoc, "State"), out callData);   // no State: false
                 
@@ -731,7 +731,7 @@ namespace RenneVex
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
         {        
         }
-        private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmSocket_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (MessageBox.Show("האם לסגור את שרת האשראי?", "שרת אשראי", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
@@ -750,7 +750,7 @@ namespace RenneVex
             listenThread.Abort();
             Log2File("Server Stopped!");
         }
-        private void FrmMain_SizeChanged(object sender, EventArgs e)
+        private void FrmSocket_SizeChanged(object sender, EventArgs e)
         {
             if (this.WindowState == FormWindowState.Minimized)
                 this.Hide();          
