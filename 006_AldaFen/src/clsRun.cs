@@ -30,9 +30,9 @@ namespace AldaFen
 		{
 			try
 			{
-				string myString=System.Configuration.ConfigurationSettings.AppSettings["Port"];
-				if(myString.Trim().Length==0) return 1230;
-				return Convert.ToInt32(myString);
+				string setting=System.Configuration.ConfigurationSettings.AppSettings["Port"];
+				if(setting.Trim().Length==0) return 1230;
+				return Convert.ToInt32(setting);
 			}
 			catch
 			{
@@ -44,9 +44,9 @@ namespace AldaFen
 		{
 			try
 			{
-				string myString=System.Configuration.ConfigurationSettings.AppSettings["Server"];
-				if(myString.Trim().Length==0) return "";
-				return myString;
+				string setting=System.Configuration.ConfigurationSettings.AppSettings["Server"];
+				if(setting.Trim().Length==0) return "";
+				return setting;
 			}
 			catch(Exception)
 			{
@@ -58,9 +58,9 @@ namespace AldaFen
 		{
 			try
 			{
-				string myString=System.Configuration.ConfigurationSettings.AppSettings["sid"];
-				if(myString.Trim().Length==0) return 1;
-				return Convert.ToInt32(myString);
+				string setting=System.Configuration.ConfigurationSettings.AppSettings["sid"];
+				if(setting.Trim().Length==0) return 1;
+				return Convert.ToInt32(setting);
 			}
 			catch
 			{
@@ -176,9 +176,9 @@ namespace AldaFen
 			try
 			{
 				XmlDocument xmlDoc = new XmlDocument();
-				int creditType=2;		//2 for validation
+				int J=2;		//2 for validation
 
-				GenerateRequestFile(ref xmlDoc, CardNum, ValidityDate, 1, 0, 0, 0, false, 1, 1, creditType, false, 0, "", HolderID, CVV, true,
+				GenerateRequestFile(ref xmlDoc, CardNum, ValidityDate, 1, 0, 0, 0, false, 1, 1, J, false, 0, "", HolderID, CVV, true,
 					"", "", "", "", "", "");
 				
 				string response=SendDataToServer(xmlDoc.InnerXml);
@@ -215,7 +215,7 @@ namespace AldaFen
 			}
 			catch(Exception ex)
 			{
-				LogErr(ex, "MakeFullTransaction()");
+				LogErr(ex, "ValidateCard()");
 				ReturnCode = -4;
 				ReturnMessage = "תקלה בביצוע הסליקה" + "\n" + "אנא פנו למוקד השירות לטיפול בבעיה";
 				return false;
@@ -325,7 +325,7 @@ namespace AldaFen
 			}
 			catch(Exception ex)
 			{
-				LogErr(ex, "ProduceHardCopies()");
+				LogErr(ex, "SetSID()");
 			}
 		}
 
@@ -508,7 +508,7 @@ namespace AldaFen
 			}
 			catch(Exception ex)
 			{
-				LogErr(ex, "GetElementFromXml5");
+				LogErr(ex, "GetElementFromXml");
 				return null;
 			}
 		}
