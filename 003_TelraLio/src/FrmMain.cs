@@ -370,7 +370,7 @@ namespace TelraLio
                 FocusOnTextBox(ref txtCardNumber);
                 // Each failed check returns false immediately, except the payment checks below.
                 // Those fall through so the club check can still run.
-                valIsOk = (valIsOk == true) ? false : false;
+                valIsOk = false;
                 return valIsOk;
             }
 
@@ -381,7 +381,7 @@ namespace TelraLio
                 {
                     ShowStatusMsg("נא לבחור תוקף לכרטיס האשראי");
                     vldMonth.Focus();
-                    valIsOk = (valIsOk == true) ? false : false;
+                    valIsOk = false;
                     return valIsOk;
                 }
 
@@ -390,7 +390,7 @@ namespace TelraLio
                 {
                     ShowStatusMsg("נא לבחור תוקף לכרטיס האשראי");
                     vldYear.Focus();
-                    valIsOk = (valIsOk == true) ? false : false;
+                    valIsOk = false;
                     return valIsOk;
                 }
             }
@@ -401,7 +401,7 @@ namespace TelraLio
                 CardPanel.FlashItem("txtTransactionSum");
 
                 FocusOnTextBox(ref txtTransactionSum);
-                valIsOk = (valIsOk == true) ? false : false;
+                valIsOk = false;
                 return valIsOk;
             }
 
@@ -410,7 +410,7 @@ namespace TelraLio
                 ShowStatusMsg("לא ניתן לבצע עסקה בסכום 0");
                 CardPanel.FlashItem("txtTransactionSum");
                 FocusOnTextBox(ref txtTransactionSum);
-                valIsOk = (valIsOk == true) ? false : false;
+                valIsOk = false;
                 return valIsOk;
             }
 
@@ -420,7 +420,7 @@ namespace TelraLio
                 ShowStatusMsg("לא ניתן לבצע עסקה בסכום שלילי\nעל מנת לבצע עסקת זיכוי אנא בחרו באופציית ה'זכות' בשדה 'סוג עסקה'");
                 CardPanel.FlashItem("txtTransactionSum");
                 FocusOnTextBox(ref txtTransactionSum);
-                valIsOk = (valIsOk == true) ? false : false;
+                valIsOk = false;
                 return valIsOk;
             }
 
@@ -434,7 +434,7 @@ namespace TelraLio
                     DetailsPanel.FlashItem("txtPayments");
 
                     FocusOnTextBox(ref txtPayments);
-                    valIsOk = (valIsOk == true) ? false : false;
+                    valIsOk = false;
                 }
                 else
                 {
@@ -449,7 +449,7 @@ namespace TelraLio
                     DetailsPanel.FlashItem("txtFirstPayment");
 
                     FocusOnTextBox(ref txtFirstPayment);
-                    valIsOk = (valIsOk == true) ? false : false;
+                    valIsOk = false;
                 }
                 else
                 {
@@ -459,7 +459,7 @@ namespace TelraLio
                         DetailsPanel.FlashItem("txtFirstPayment");
 
                         FocusOnTextBox(ref txtFirstPayment);
-                        valIsOk = (valIsOk == true) ? false : false;
+                        valIsOk = false;
                     }
                     else
                     {
@@ -471,7 +471,7 @@ namespace TelraLio
                             DetailsPanel.FlashItem("txtPayments");
 
                             FocusOnTextBox(ref txtPayments);
-                            valIsOk = (valIsOk == true) ? false : false;
+                            valIsOk = false;
                         }
                     }
 
