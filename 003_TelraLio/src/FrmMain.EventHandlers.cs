@@ -157,7 +157,7 @@ namespace TelraLio
         private void txtCardNumber_Leave(object sender, EventArgs e)
         {
             // The flag lets programmatic focus changes skip the card lookup.
-            // Mended: a card field locked by a passed check (e.g. a loaded refund) is not checked again on leaving it
+            // A card field locked by a passed check (e.g. a loaded refund) is not checked again on leaving it
             if(m_SuppressLeaveEvent || !txtCardNumber.Enabled)
             {
                 return;
@@ -494,7 +494,7 @@ namespace TelraLio
 
                 // The stored card number is encrypted with the same key used by the search window.
                 txtCardNumber.Text = EncDec.Decrypt(ds.Tables["GetTransDetails"].Rows[0].ItemArray[0].ToString(), m_CryptKey);
-                // Mended: SaveTransaction keeps only the card's last 4 digits, so the cashier types the card again
+                // SaveTransaction keeps only the card's last 4 digits, so the cashier types the card again
                 if (txtCardNumber.Text.Length <= 4)
                     txtCardNumber.Text = new FrmInputBox().GetVal("אנא הזינו את הכרטיס המסתיים ב-" + txtCardNumber.Text + ":", "זיכוי עסקה", "");
                 // The card must resolve before the other fields are filled, otherwise loading

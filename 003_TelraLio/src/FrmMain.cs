@@ -790,7 +790,7 @@ namespace TelraLio
 
                 // J is recomputed from the checkbox rather than passed in. The checkbox must
                 // therefore still hold the value used for the deal when the receipt is printed.
-                // Mended: a reprint (copy) takes J from the saved deal, since the form was cleared after it
+                // A reprint (copy) takes J from the saved deal, since the form was cleared after it
                 if (IsCopy ? m_DBLayer.GetTransDetails(Convert.ToInt32(m_DBLayer.GetSavedIDNum(m_sid))).Tables["GetTransDetails"].Rows[0]["J"].ToString() == "5" : chkRunJ5.Checked)
                 {
                     J = 5;
