@@ -131,10 +131,10 @@ namespace TelraLio
 			}
 			txtTerminalNum.Text     = creditsett.Tables["CreditSettings"].Rows[0].ItemArray[8].ToString();
 			//get password and decrypt it
-			string xx = creditsett.Tables["CreditSettings"].Rows[0].ItemArray[9].ToString();
-			if (xx.Length > 0)
+			string encpass = creditsett.Tables["CreditSettings"].Rows[0].ItemArray[9].ToString();
+			if (encpass.Length > 0)
 			{
-				txtPassword.Text          = EncryptDecrypt.EncDec.Decrypt(xx,clsCommonLib.GetCryptKey());
+				txtPassword.Text          = EncryptDecrypt.EncDec.Decrypt(encpass,clsCommonLib.GetCryptKey());
 			}
 			else
 			{
@@ -157,8 +157,8 @@ namespace TelraLio
 			txtPhone.Text           = businesssett.Tables["BusinessDetails"].Rows[0].ItemArray[4].ToString();
 			txtFax.Text             = businesssett.Tables["BusinessDetails"].Rows[0].ItemArray[5].ToString();
 			txtCell.Text            = businesssett.Tables["BusinessDetails"].Rows[0].ItemArray[6].ToString();
-			string xx               = businesssett.Tables["BusinessDetails"].Rows[0].ItemArray[7].ToString(); 
-			txtLogoPath.Text        = xx.Replace("file://","");
+			string logopath         = businesssett.Tables["BusinessDetails"].Rows[0].ItemArray[7].ToString(); 
+			txtLogoPath.Text        = logopath.Replace("file://","");
 			txtFooter.Text          = businesssett.Tables["BusinessDetails"].Rows[0].ItemArray[8].ToString();
 			txtCF.Text				= businesssett.Tables["BusinessDetails"].Rows[0].ItemArray[9].ToString();
 			chkHideHeader.Checked   = Convert.ToBoolean(businesssett.Tables["BusinessDetails"].Rows[0].ItemArray[10]);
