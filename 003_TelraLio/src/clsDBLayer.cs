@@ -1047,11 +1047,11 @@ namespace TelraLio
 
                     TelraLio.il.co.telralio.pci.clsTelraLioWS wsObj = new TelraLio.il.co.telralio.pci.clsTelraLioWS();
                     
-                    int prits;
-                    string extrainfo;
-                    string status;
+                    int resultCode;
+                    string resultMessage;
+                    string businessNumbers;
 
-                    if (wsObj.GetTerminalSettings(terminalNumber, terminalPassword, out terminalName, out terminalVersion, out status, out prits, out extrainfo) == false)
+                    if (wsObj.GetTerminalSettings(terminalNumber, terminalPassword, out terminalName, out terminalVersion, out businessNumbers, out resultCode, out resultMessage) == false)
                     {
                         terminalName = "מסוף שגוי";
                         return false;
@@ -1060,8 +1060,7 @@ namespace TelraLio
                     {
                         try
                         {
-                            string[] arrX = status.Split('\n');
-                            terminalBussinessNums = arrX;                            
+                            terminalBussinessNums = businessNumbers.Split('\n');
                         }
                         catch
                         {
