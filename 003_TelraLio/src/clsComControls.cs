@@ -49,7 +49,6 @@ namespace TelraLio
 
         ///Consts for printing
         public const int NOPARITY = 0;
-        public const int removed = 0;
 
 		//the DLL import
 		[DllImport("kernel32", SetLastError=true)]
@@ -534,15 +533,15 @@ namespace TelraLio
 		private void ShellOpenFile(string fname)
 		{
 			
-			Process FileBekupsProc = new Process();
+			Process PrintProc = new Process();
 			// This changes the working directory for the whole process, not just for the started
 			// program.
 			Environment.CurrentDirectory = Path.GetDirectoryName(fname);
-			FileBekupsProc.StartInfo.FileName = Path.GetDirectoryName(clsCommonLib.GetAppPath()) + "\\PrnLpt.exe";
+			PrintProc.StartInfo.FileName = Path.GetDirectoryName(clsCommonLib.GetAppPath()) + "\\PrnLpt.exe";
 			// The argument is the file name followed by "@1" with no separator.
-			FileBekupsProc.StartInfo.Arguments = fname + "@1";
-			FileBekupsProc.StartInfo.UseShellExecute = true;
-			FileBekupsProc.Start();
+			PrintProc.StartInfo.Arguments = fname + "@1";
+			PrintProc.StartInfo.UseShellExecute = true;
+			PrintProc.Start();
 		}
 
 
