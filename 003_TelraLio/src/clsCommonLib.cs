@@ -150,13 +150,13 @@ namespace TelraLio
 			try
 			{
 			
-				string modMode = ConfigurationSettings.AppSettings["AllowFreeCheckCancel"];
+				string value = ConfigurationSettings.AppSettings["AllowFreeCheckCancel"];
 
-				if(modMode.Trim().Length == 0) {
+				if(value.Trim().Length == 0) {
 					return false;
 				}
 				
-				if(Convert.ToInt32(modMode) == 0) {
+				if(Convert.ToInt32(value) == 0) {
 
 					return false;
 				}
@@ -175,13 +175,13 @@ namespace TelraLio
 			try
 			{
 			
-				string modMode = ConfigurationSettings.AppSettings["CancelCheckPrints"];
+				string value = ConfigurationSettings.AppSettings["CancelCheckPrints"];
 
-				if(modMode.Trim().Length == 0) {
+				if(value.Trim().Length == 0) {
 					return false;
 				}
 				
-				if(Convert.ToInt32(modMode) == 0) {
+				if(Convert.ToInt32(value) == 0) {
 					return false;
 				}
 
