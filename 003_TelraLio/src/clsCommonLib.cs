@@ -271,8 +271,7 @@ namespace TelraLio
 			try
 			{
 			
-				string value = ConfigurationSettings.AppSettings["Check_MerchantNumber"];
-				return value;
+				return ConfigurationSettings.AppSettings["Check_MerchantNumber"];
 			}
 			catch
 			{
@@ -285,8 +284,7 @@ namespace TelraLio
 			try
 			{
 			
-				string value = ConfigurationSettings.AppSettings["Check_TerminalNumber"];
-				return value;
+				return ConfigurationSettings.AppSettings["Check_TerminalNumber"];
 			}
 			catch
 			{
@@ -299,8 +297,7 @@ namespace TelraLio
 			try
 			{
 			
-				string value = ConfigurationSettings.AppSettings["Check_DNS"];
-				return value;
+				return ConfigurationSettings.AppSettings["Check_DNS"];
 			}
 			catch
 			{
@@ -313,8 +310,7 @@ namespace TelraLio
 			try
 			{
 			
-				string value = ConfigurationSettings.AppSettings["Check_Password"];
-				return value;
+				return ConfigurationSettings.AppSettings["Check_Password"];
 			}
 			catch
 			{
