@@ -715,16 +715,16 @@ namespace TelraLio.Billing
                 string approvalID = "";
                 string cardName = "";
                 int retCode = 0;
-                int m2 = 0;
+                int transID = 0;
                 int t;
 
                 int TransWithErrors = 0;
                 string[] arrRow = null;
                 string[] fullRow = null;
-                string finalReceipt = "";
-                string originalReturnCode = "";
-                string pdfURL = "";
-                string dealerNumber = "";
+                string cardFinancerCode = "";
+                string cardIssuerCode = "";
+                string cardBrandCode = "";
+                string notePrintData = "";
 
                 FrmMain frmBilling = new FrmMain(true);
                 
@@ -792,7 +792,7 @@ namespace TelraLio.Billing
                             {
                                 // No charge is made here. The row gets approval "999999" and code
                                 // 0, and no row result is written to the DB.
-                                m2 = 0;
+                                transID = 0;
                                 approvalID = "999999";
                                 cardName = "";
                                 retCode = 0;
@@ -808,13 +808,13 @@ namespace TelraLio.Billing
                                     // Reset before each call so that a row whose call throws does
                                     // not inherit the previous row's approval and transaction
                                     // values.
-                                    m2 = 0;
+                                    transID = 0;
                                     approvalID = "";
                                     retVal = frmBilling.RunTransactionNoGUI(ref fullRow[0], ref fullRow[1], Convert.ToSingle(fullRow[2]),
                                             1, 0f, 0f, false, Convert.ToInt32(fullRow[4]), 1, 0, false, 0f,
                                             fullRow[9], fullRow[5], fullRow[3], false, fullRow[11], fullRow[7], fullRow[8], "", "",
                                             ref approvalID, ref retCode, ref errMsg, ref cardName,
-                                            ref originalReturnCode, ref finalReceipt, ref pdfURL, ref m2, ref dealerNumber);
+                                            ref cardIssuerCode, ref cardFinancerCode, ref cardBrandCode, ref transID, ref notePrintData);
                                 }
                                 catch (Exception ex2)
                                 {
@@ -846,7 +846,7 @@ namespace TelraLio.Billing
                                     GrdBillingData["ApprovalNum", i].Value = approvalID;
                                 }
                                 //Save billing row Approval & Cardcheck result to db
-                                SaveRowResultsToDB(t, i, cardName, approvalID, m2, retCode);
+                                SaveRowResultsToDB(t, i, cardName, approvalID, transID, retCode);
                             }
                         }
                     }
@@ -974,12 +974,12 @@ namespace TelraLio.Billing
                 string approvalID = "";
                 string cardName = "";
                 int retCode = 0;
-                int m2 = 0;
+                int transID = 0;
                 bool TransWithErrors = false;
-                string finalReceipt = "";
-                string originalReturnCode = "";
-                string pdfURL = "";
-                string dealerNumber = "";
+                string cardFinancerCode = "";
+                string cardIssuerCode = "";
+                string cardBrandCode = "";
+                string notePrintData = "";
                 int billingID;
                 string cardNum = "";
                 string expDate = "";
@@ -1022,7 +1022,7 @@ namespace TelraLio.Billing
                                 cardNum = GrdBillingData[15, i].Value.ToString();
                                 //Set expiration date
                                 expDate = GrdBillingData[2, i].Value.ToString();
-                                m2 = 0;
+                                transID = 0;
                                 approvalID = "";
 
                                 //Run the transaction
@@ -1033,7 +1033,7 @@ namespace TelraLio.Billing
                                         GrdBillingData[11, i].Value.ToString(), false, GrdBillingData[12, i].Value.ToString(),
                                         GrdBillingData[13, i].Value.ToString(), GrdBillingData[14, i].Value.ToString(), "", "",
                                         ref approvalID, ref retCode, ref errMsg, ref cardName,
-                                        ref originalReturnCode, ref finalReceipt, ref pdfURL, ref m2, ref dealerNumber);
+                                        ref cardIssuerCode, ref cardFinancerCode, ref cardBrandCode, ref transID, ref notePrintData);
                         }
                         catch (Exception ex2)
                         {
@@ -1062,7 +1062,7 @@ namespace TelraLio.Billing
                         }
                         
                         //Save billing row Approval & Cardcheck result to db
-                        SaveRowResultsToDB(billingID, i, cardName, approvalID, m2, retCode);
+                        SaveRowResultsToDB(billingID, i, cardName, approvalID, transID, retCode);
                         
                     }
                     //Scroll down to current processed row if need
