@@ -548,16 +548,16 @@ namespace TelraLio.Billing
                 AdjustGUIToCheck(true);
                 Cursor.Current = Cursors.WaitCursor;
                 InitRows();
-                for (int i1 = 0; i1 <= m_ArrDataRows.GetUpperBound(0); i1++)
+                for (int i = 0; i <= m_ArrDataRows.GetUpperBound(0); i++)
                 {
                     
-                    ShowProgress(i1 + 1, m_ArrDataRows.GetUpperBound(0) + 1);
+                    ShowProgress(i + 1, m_ArrDataRows.GetUpperBound(0) + 1);
                     //Check only valid rows
-                    if (GrdBillingData[8, i1].Value.ToString().Equals("-1") == false)
+                    if (GrdBillingData[8, i].Value.ToString().Equals("-1") == false)
                     {
                         // Split returns a new array, so an expiry changed through ref arrRow[1] is
                         // not written back to m_ArrDataRows.
-                        arrRow = m_ArrDataRows[i1].Split('\t');
+                        arrRow = m_ArrDataRows[i].Split('\t');
 
                         //Call card checking function with source params
                         CheckResult = frmBilling.RunCardCheckWithNoGUI(arrRow[0], ref arrRow[1], arrRow[5], arrRow[3], ref retCode, ref errMsg, ref cardName, Convert.ToSingle(arrRow[2]));
@@ -566,15 +566,15 @@ namespace TelraLio.Billing
                         // being charged.
                         if (CheckResult == false)
                         {
-                            GrdBillingData[6, i1].Value = TelraLio.Properties.Resources.delete16;
-                            GrdBillingData[7, i1].Value = retCode.ToString() + "-" + errMsg;
+                            GrdBillingData[6, i].Value = TelraLio.Properties.Resources.delete16;
+                            GrdBillingData[7, i].Value = retCode.ToString() + "-" + errMsg;
                             SomeChecksFailed = true;
                         }
                     }
                     
                     
                     //Scroll down to current processed row if need
-                    SetFirstDisplayedRow(i1);
+                    SetFirstDisplayedRow(i);
                     // Lets the grid and progress label repaint while the loop runs on the UI
                     // thread.
                     Application.DoEvents();
@@ -716,7 +716,7 @@ namespace TelraLio.Billing
                 string cardName = "";
                 int retCode = 0;
                 int transID = 0;
-                int t;
+                int billingID;
 
                 int TransWithErrors = 0;
                 string[] arrRow = null;
@@ -746,21 +746,21 @@ namespace TelraLio.Billing
                 if (m_IsInErrorsMode == false && m_IsInRecovery == false && m_isInInvoiceRecovery == false)
                 {
                     // save process' header to db
-                    t = SaveTransDataToDB();
+                    billingID = SaveTransDataToDB();
                     // The header and details are saved only on the first regular run; errors-only
                     // reruns and invoice recovery reuse m_CurBillID. A result of -1 means the save
                     // failed, and nothing is charged.
-                    if (t == -1)
+                    if (billingID == -1)
                     {
                         MessageBox.Show("חלה תקלה בשמירה ראשונית של נתוני החיוב\nאנא פנו למוקד השירות להמשך טיפול",
                             "", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1,
                                 MessageBoxOptions.RtlReading | MessageBoxOptions.RightAlign);
                         return;
                     }
-                    m_CurBillID = t;
+                    m_CurBillID = billingID;
                 }
                 else
-                    t = m_CurBillID;
+                    billingID = m_CurBillID;
 
                 AdjustGUIToCheck(true);
                 Cursor.Current = Cursors.WaitCursor;
@@ -846,13 +846,13 @@ namespace TelraLio.Billing
                                     GrdBillingData["ApprovalNum", i].Value = approvalID;
                                 }
                                 //Save billing row Approval & Cardcheck result to db
-                                SaveRowResultsToDB(t, i, cardName, approvalID, transID, retCode);
+                                SaveRowResultsToDB(billingID, i, cardName, approvalID, transID, retCode);
                             }
                         }
                     }
                     else
                         //Save billing row Approval & Cardcheck result to db
-                        SaveRowResultsToDB(t, i, "", "", 0, -1);
+                        SaveRowResultsToDB(billingID, i, "", "", 0, -1);
                     
                     
                     //Scroll down to current processed row if need
@@ -862,7 +862,7 @@ namespace TelraLio.Billing
                 //Check of Not in RecoverMode
                 //if UpdateRowResults is ON update billing transaction StatusFlag=1
                 if (m_IsInErrorsMode == false)
-                    UpdateHeaderAsFinished(t);
+                    UpdateHeaderAsFinished(billingID);
                 // The header was marked finished above only on the first pass. m_IsInErrorsMode
                 // still holds its value from the start of this run, because ShowErrorTransGUI is
                 // called after.
