@@ -240,7 +240,7 @@ namespace TelraLio.CheckTransactions
             }
             catch (Exception ex)
             {
-                dbLayer.LogErr(ex, "From HttpSocket_2()");
+                dbLayer.LogErr(ex, "From HttpSocket()");
                 return "-2";
             }
         }
@@ -707,10 +707,10 @@ namespace TelraLio.CheckTransactions
         {
             if (clsCommonLib.GetCheckWS())
             {
-                int transactionID;
+                int validationCode;
                 string validationMsg = "";
                 // The method's return value is used as the ID; both out values are discarded.
-                return checkWS.GetLastCheckTransactionID(out transactionID, out validationMsg);
+                return checkWS.GetLastCheckTransactionID(out validationCode, out validationMsg);
             }
             else
                 return Convert.ToInt32(dbLayer.GetSavedCheckID(m_sid));
