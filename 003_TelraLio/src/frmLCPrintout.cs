@@ -134,8 +134,8 @@ namespace TelraLio
 
         private void SetPrintParmsForWS()
         {
-            int jid = 0;
-            string Ashray = "";
+            int validationCode = 0;
+            string validationMsg = "";
             DataSet detSet;
             DataSet paysSet;
             DataSet_CheckPayments pSet = new DataSet_CheckPayments();
@@ -143,7 +143,7 @@ namespace TelraLio
             TelraLio.CheckTransactions.clsCheckWSActivity ciWS = new CheckTransactions.clsCheckWSActivity();
             // If the call fails, or returns no detail set, the report gets only the parameters
             // SetDoctypeParameter set.
-            if(!ciWS.GetCheckTransactionData(m_TransID, out jid, out Ashray, out detSet, out paysSet))
+            if(!ciWS.GetCheckTransactionData(m_TransID, out validationCode, out validationMsg, out detSet, out paysSet))
             {
                 return;
             }
