@@ -34,19 +34,19 @@ namespace TelraLio.CheckTransactions
 			return choice;
 		}
 
-		private void cmdPrint_Click(object sender, EventArgs e)
+		private void cmdRegular_Click(object sender, EventArgs e)
 		{
 			choice = 0;
 			Hide();
 		}
-		private void cmdSendSMS_Click(object sender, EventArgs e)
+		private void cmdPayments_Click(object sender, EventArgs e)
 		{
 			choice = 2;
 			Hide();
 		}
 
 
-		private void cmdSendEmail_Click(object sender, EventArgs e)
+		private void cmdDelayed_Click(object sender, EventArgs e)
 		{
 			choice = 1;
 			Hide();
@@ -85,7 +85,7 @@ namespace TelraLio.CheckTransactions
 			this.cmdRegular.TabIndex = 0;
 			this.cmdRegular.Text = "עסקה רגילה";
 			this.cmdRegular.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-			this.cmdRegular.Click += new System.EventHandler(cmdPrint_Click);
+			this.cmdRegular.Click += new System.EventHandler(cmdRegular_Click);
 			this.cmdPayments.BackColor = System.Drawing.Color.DimGray;
 			this.cmdPayments.Font = new System.Drawing.Font("Arial", 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 177);
 			this.cmdPayments.GlowColor = System.Drawing.Color.FromArgb(128, 255, 128);
@@ -96,7 +96,7 @@ namespace TelraLio.CheckTransactions
 			this.cmdPayments.TabIndex = 2;
 			this.cmdPayments.Text = "עסקת תשלומים";
 			this.cmdPayments.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-			this.cmdPayments.Click += new System.EventHandler(cmdSendSMS_Click);
+			this.cmdPayments.Click += new System.EventHandler(cmdPayments_Click);
 			this.cmdDelayed.BackColor = System.Drawing.Color.DimGray;
 			this.cmdDelayed.Font = new System.Drawing.Font("Arial", 15.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 177);
 			this.cmdDelayed.GlowColor = System.Drawing.Color.FromArgb(128, 255, 128);
@@ -107,7 +107,7 @@ namespace TelraLio.CheckTransactions
 			this.cmdDelayed.TabIndex = 1;
 			this.cmdDelayed.Text = "עסקה דחויה";
 			this.cmdDelayed.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-			this.cmdDelayed.Click += new System.EventHandler(cmdSendEmail_Click);
+			this.cmdDelayed.Click += new System.EventHandler(cmdDelayed_Click);
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.WhiteSmoke;
