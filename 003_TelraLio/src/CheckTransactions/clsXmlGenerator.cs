@@ -362,9 +362,9 @@ namespace TelraLio.CheckTransactions
             XmlElement _maNum = _doc.CreateElement("merchantNumber");
             _maNum.InnerText = merchantNum.ToString().PadLeft(7, '0');
             _loadCheckParams.AppendChild(_maNum);
-            XmlElement _seqNo = _doc.CreateElement("terminalNumber");
-            _seqNo.InnerText = terminalNumber.ToString().PadLeft(7, '0');
-            _loadCheckParams.AppendChild(_seqNo);
+            XmlElement _termNum = _doc.CreateElement("terminalNumber");
+            _termNum.InnerText = terminalNumber.ToString().PadLeft(7, '0');
+            _loadCheckParams.AppendChild(_termNum);
 
             _request.AppendChild(_loadCheckParams);
 
