@@ -20,8 +20,11 @@ namespace TelraLio
             txtValue.Text = defaultValue;
             if (ShowDialog() == DialogResult.OK)
             {
-                return txtValue.Text;
+                string value = txtValue.Text;
+                Dispose();
+                return value;
             }
+            Dispose();
             return "";
         }
     }

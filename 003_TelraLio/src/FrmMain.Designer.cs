@@ -20,6 +20,7 @@ namespace TelraLio
 			TelraLio.Billing.FrmLoadBillFile frmLoadFile = new TelraLio.Billing.FrmLoadBillFile(ref m_DBLayer);
 
             frmLoadFile.ShowDialog();
+            frmLoadFile.Dispose();
 		}
 		
 		private void היסטורייתחיוביםToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
@@ -27,6 +28,7 @@ namespace TelraLio
 			TelraLio.Billing.FrmBillingHistory FrmBillHistory = new TelraLio.Billing.FrmBillingHistory(ref m_DBLayer);
 			
 			FrmBillHistory.ShowDialog();
+			FrmBillHistory.Dispose();
 		}
 
         private void tltpInsertApproval_Click(System.Object sender, System.EventArgs e)

@@ -455,6 +455,7 @@ namespace TelraLio
             this.ClearAllData(true);
             FrmSearch frm = new FrmSearch(this.MainPanel.FooterText, m_CryptKey);
             int transid = frm.ShowSearchWindow();
+            frm.Dispose();
             // A non-positive id means nothing was chosen.
             if (transid > 0)
             {
@@ -1049,6 +1050,7 @@ namespace TelraLio
         {
             FrmTechDef ftc = new FrmTechDef(fulltech);
             ftc.ShowDialog(this);
+            ftc.Dispose();
             return;
         }
 
@@ -1172,6 +1174,7 @@ namespace TelraLio
         {
             FrmCheckLimitedAccounts frmCheck = new FrmCheckLimitedAccounts();
             frmCheck.ShowDialog();
+            frmCheck.Dispose();
         }
 
         private void chkRunJ5_CheckedChanged(object sender, EventArgs e)
@@ -1240,6 +1243,7 @@ namespace TelraLio
             {
                 TelraLio.CheckTransactions.FrmCheckSettings frm = new TelraLio.CheckTransactions.FrmCheckSettings(this.m_DBLayer);
                 frm.ShowDialog();
+                frm.Dispose();
             }            
         }      
     }

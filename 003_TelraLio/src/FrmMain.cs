@@ -141,6 +141,7 @@ namespace TelraLio
         {
             FrmSwipeCard card = new FrmSwipeCard();
             String track = card.GetCardTrack(this);
+            card.Dispose();
             
             // An empty track means the swipe dialog produced no card, so nothing is processed and
             // manual entry stays open.
@@ -811,6 +812,7 @@ namespace TelraLio
                                                                   J,
                                                                   m_CryptKey);
                 fTransOut.ShowDialog();
+                fTransOut.Dispose();
             }
             catch (Exception e)
             {

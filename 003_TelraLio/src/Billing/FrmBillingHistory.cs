@@ -50,6 +50,7 @@ namespace TelraLio.Billing
             // Column 0 is the billing ID
             FrmBillingProcess frm = new FrmBillingProcess(ref m_dbLayer, Convert.ToInt32(GrdHistory.CurrentRow.Cells[0].Value), false);
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void cmdShow_Click(object sender, EventArgs e)
@@ -67,6 +68,7 @@ namespace TelraLio.Billing
         {
             FrmBillingProcess frm = new FrmBillingProcess(ref m_dbLayer, m_InProgressID, true);
             frm.ShowDialog();
+            frm.Dispose();
             LoadHistory();
         }
 

@@ -1260,6 +1260,7 @@ namespace TelraLio.Billing
             // header.
             FrmBillingDetailsReport frmReps = new FrmBillingDetailsReport(m_CurBillID, onlyErrors);
             frmReps.ShowDialog();
+            frmReps.Dispose();
 
         }
 

@@ -39,6 +39,7 @@ namespace TelraLio.Billing
             FrmBillingProcess frm = new FrmBillingProcess(ref m_dbLayer, txtFile.Text, txtDescription.Text.Trim(),
                                                           txtNotes.Text.Trim(), chkPrintTrans.Checked);
             frm.ShowDialog();
+            frm.Dispose();
             Close();
         }
 
