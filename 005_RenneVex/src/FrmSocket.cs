@@ -81,9 +81,9 @@ namespace RenneVex
         private void SetIdleIcon()
         {           
             if (m_LockActivity)
-                this.notifyIcon1.Icon = RenneVex.Properties.Resources.network_app;
+                this.BeginInvoke(new MethodInvoker(delegate { this.notifyIcon1.Icon = RenneVex.Properties.Resources.network_app; }));
             else
-                this.notifyIcon1.Icon = RenneVex.Properties.Resources.network;
+                this.BeginInvoke(new MethodInvoker(delegate { this.notifyIcon1.Icon = RenneVex.Properties.Resources.network; }));
         }
         private int ProcExitCode()
         {
@@ -167,7 +167,7 @@ namespace RenneVex
                     {
                         if (this.act_reset)
                         {
-                            this.notifyIcon1.Icon = RenneVex.Properties.Resources.network_find;
+                            this.BeginInvoke(new MethodInvoker(delegate { this.notifyIcon1.Icon = RenneVex.Properties.Resources.network_find; }));
                             Thread.Sleep(500);
                             ResetServerState();
                             this.act_reset = false;
@@ -211,7 +211,7 @@ namespace RenneVex
 
                 if (IncommingData.Length > 0)
                 {
-                    this.notifyIcon1.Icon = RenneVex.Properties.Resources.upload; 
+                    this.BeginInvoke(new MethodInvoker(delegate { this.notifyIcon1.Icon = RenneVex.Properties.Resources.upload; }));
                     ProcessIncommingData(IncommingData);
                     this.SetIdleIcon();
                 }
